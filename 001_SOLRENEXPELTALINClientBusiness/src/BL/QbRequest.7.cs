@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using SOLRENEX.PELTALIN.Client.Business.DataSets;
+using System.Data;
+
+namespace SOLRENEX.PELTALIN.Client.Business.BL
+{
+    public partial class QbRequest
+    {
+        /// <summary>
+        /// Each call appends rows to CommitmentOutput without clearing it first, so calling it
+        /// twice duplicates the rows.
+        /// </summary>
+        private void AddPostedMonthCommitmentToOutputTable()
+        {
+            // The join to Item is an inner join, so a purchase-order line whose Item matches no
+            // item FullName is left out of the report. Currency, expense account and income
+            // account are left joins, so a missing match gives a null Currency, Account or
+            // IncomeAccount rather than dropping the row.
+            var resultset = _dataSet.PurchaseOrderDetails
+                .Join(
+                _dataSet.Item,
+                x => x.Item,
+                y => y.FullName,
+                (x, y) => new { x, y })
+                .GroupJoin(
+                    _dataSet.Currency,
+                    c => c.x?.Currency,
+                    currency => currency.ListID,
+                    (c, itemrecjoin) => new { c, itemrecjoin })
+                .SelectMany(
+                    c => c.itemrecjoin.DefaultIfEmpty(),
+                    (c, itm) => new { c, itm })
+                .GroupJoin(
+                    _dataSet.Account,
+                    c => c.c.c.y.SalesAndPurchaseExpenseAccountRefListID,
+                    acc => acc.ListID,
+                    (c, expacc) => new { c, expacc })
+                .SelectMany(
+                    c => c.expacc.DefaultIfEmpty(),
+                    (c, exp) => new { c, exp })
+                .GroupJoin(
+                    _dataSet.Account,
+                    c => c.c.c.c.c.y.SalesOrPurchaseAccountRefListID,
+                    acc1 => acc1.ListID,
+                    (c, itmacc) => new { c, itmacc })
+                .SelectMany(
+                    c => c.itmacc.DefaultIfEmpty(),
+                    (c, i) =>
+                        new
+                        {
+                            TxnDate = c.c.c.c.c.c.x.TxnDate,
+                            RefNumber = c.c.c.c.c.c.x.RefNumber,
+                            AccountingUnit = c.c.c.c.c.c.x.AccountingUnit != null ? c.c.c.c.c.c.x.AccountingUnit : string.Empty,
+                            VendorName = c.c.c.c.c.c.x.VendorName,
+                            Memo = c.c.c.c.c.c.x.Memo,
+                            DueDate = c.c.c.c.c.c.x.DueDate,
+                            DeliveryDate = c.c.c.c.c.c.x.DeliveryDate,
+                            Quantity = c.c.c.c.c.c.x.Quantity,
+                            QuantityReceived = c.c.c.c.c.c.x.QuantityReceived,
+                            Amount = c.c.c.c.c.c.x.Amount,
+                            Item = c.c.c.c.c.c.x.Item,
+                            ItemDesc = c.c.c.c.c.c.x.ItemDesc,
+                            ItemType = c.c.c.c.c.c.y.Type,
+                            Class = c.c.c.c.c.c.x.ClassRefListID,
+                            CommitmentAmount = c.c.c.c.c.c.x.CommitmentAmount,
+                            Currency = c.c.c.c.itm?.Name,
+                            Account = c.c.exp?.AccountType,
+                            IncomeAccount = i?.AccountType,
+                            ExchangeRate = c.c.c.c.c.c.x.ExchangeRate
+                        });
+
+            // If there is no company row, every output row gets an empty company name instead of
+            // failing.
+            var companyinfo = _dataSet.Company.FirstOrDefault();
+            var company = companyinfo == null ? "" : companyinfo.CompanyName;
+            // Sorting by RefNumber fixes the order of the output rows. ToList runs the join chain
+            // only once, before rows are added.
+            var resultset1 = resultset.OrderBy(t => t.RefNumber).ToList();
+            foreach (var rec in resultset1)
+            {
+                // The open quantity is Quantity minus QuantityReceived, with an empty or null
+                // value counted as 0.00. For example, 10 ordered and 4 received gives 6.
+                // decimal.Parse uses the current culture and throws on text that is not a number,
+                // which stops the whole run. Apostrophes in Memo and ItemDesc become backticks,
+                // and missing text fields become empty strings.
+                _dataSet.CommitmentOutput.AddCommitmentOutputRow(
+                        company,
+                        rec.TxnDate ?? "",
+                        rec.RefNumber ?? "",
+                        rec.AccountingUnit ?? "",
+                        null,
+                        null,
+                        rec.VendorName ?? "",
+                        string.IsNullOrEmpty(rec.Memo) ? "" : rec.Memo.Replace("'", "`"),
+                        rec.DueDate ?? "",
+                        rec.DeliveryDate ?? "",
+                        rec.Quantity ?? "0.00",
+                        rec.QuantityReceived ?? "0.00",
+                        (decimal.Parse(string.IsNullOrEmpty(rec?.Quantity) ? "0.00" : rec.Quantity) - decimal.Parse(string.IsNullOrEmpty(rec?.QuantityReceived) ? "0.00" : rec.QuantityReceived)).ToString(),
+                        rec.Amount ?? "",
+                        rec.Item ?? "",
+                        string.IsNullOrEmpty(rec.ItemDesc) ? "" : rec.ItemDesc.Replace("'", "`"),
+                        rec.ItemType ?? "",
+                        rec.Class ?? "",
+                        rec.CommitmentAmount ?? "",
+                        rec.Currency,
+                        rec.Account,
+                        rec.IncomeAccount,
+                        rec.ExchangeRate
+                    );
+            }
+        }
+    }
+}
