@@ -20,7 +20,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
 		/// <param name="queryType">The type of query</param>
 		/// <param name="requestId">The id of the request</param>
 		/// <param name="tableName">The name of the table to build</param>
-		internal QbQuery(QBXmlQueryType queryType, string requestId, string tableName)
+		internal QbQuery(QBXmlQueryType queryType, string requestId, string tableName = "")
 		{
 			this._tableName = tableName;
 			this._requestId = requestId;

@@ -1,12 +1,4 @@
-using SOLRENEX.PELTALIN.Client.Business.Constants;
 using SOLRENEX.PELTALIN.Client.Business.DataSets;
-using SOLRENEX.PELTALIN.Client.Business.ErrorHandling;
-using SOLRENEX.PELTALIN.Client.Business.Manager;
-using SOLRENEX.PELTALIN.Client.Business.Models;
-using SOLRENEX.PELTALIN.Client.Business.QBDataSetAdapters;
-using SOLRENEX.PELTALIN.Client.Business.Utilities;
-using SOLRENEX.PELTALIN.Resources.Constants;
-using SOLRENEX.PELTALIN.Resources.ErrorHandling;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,15 +3,10 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
     using DataSets;
     using Interop.QBXMLRP2;
     using SOLRENEX.PELTALIN.Client.Business.Common;
-    using SOLRENEX.PELTALIN.Client.Business.MasterService;
-    using SOLRENEX.PELTALIN.Client.Business.Qb;
-    using SOLRENEX.PELTALIN.Client.Business.Qbxml;
-    using SOLRENEX.PELTALIN.Client.Business.QbXsd;
     using System;
     using System.Data;
     using System.Linq;
     using System.Xml.Linq;
-    using Qb = SOLRENEX.PELTALIN.Client.Business.Qb;
     public partial class QbRequest
     {
         private void PopulateItemTableItemsForCommitments()

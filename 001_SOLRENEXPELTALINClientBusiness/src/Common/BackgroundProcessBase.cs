@@ -139,7 +139,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
         /// A null or -1 maximum means an indeterminate range and is always reported to listeners as
         /// -1. Current must lie between minimum and the maximum when one is given.
         /// </summary>
-        protected void UpdateProgress(int minimum, int? maximum, int current, string status)
+        protected void UpdateProgress(int minimum, int? maximum, int current, string status = "")
         {
             if ((maximum != null) && (current > maximum))
             {
@@ -164,7 +164,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
             }
         }
 
-        protected void UpdateStatus(string message, bool showProgress, bool done)
+        protected void UpdateStatus(string message, bool showProgress = true, bool done = false)
         {
             if (this.StatusUpdate != null)
             {

@@ -12,7 +12,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
     using System.ServiceModel.Security;
     using System.Threading;
     using SOLRENEX.PELTALIN.Resources;
-    using SOLRENEX.PELTALIN.Client.Business.PELTALIN.Services.SystemStatus;
     using Platform = SOLRENEX.PELTALIN.Client.Business.BL.Platform;
     using ReportingPeriod = SOLRENEX.PELTALIN.Client.Business.BL.ReportingPeriod;
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using SOLRENEX.PELTALIN.Client.Business.BL;
 using SOLRENEX.PELTALIN.Client.Business.Common;
-using SOLRENEX.PELTALIN.Client.Business.ServicesLayer.Channels;
 using SOLRENEX.PELTALIN.Resources;
 using Microsoft.WindowsAzure.StorageClient;
 using StructureMap;

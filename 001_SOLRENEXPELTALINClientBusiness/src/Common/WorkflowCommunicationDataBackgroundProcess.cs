@@ -1,4 +1,3 @@
-using SOLRENEX.PELTALIN.Client.Business.ServicesLayer.Channels;
 using SOLRENEX.PELTALIN.Resources;
 
 namespace SOLRENEX.PELTALIN.Client.Business.Common
