@@ -1,7 +1,8 @@
 // Stand-in for QuickBooks' qbXML request processor (COM Interop.QBXMLRP2). QuickBooks Desktop does not
-// run here; this RequestProcessor2 opens a company file (an XML file of qbXML Ret elements) and answers
-// qbXML requests from it through QbXmlCompany. With no path the company file "open in QuickBooks" is the
-// one named by the environment variable QB_OPEN_COMPANY_FILE (a setting of this stand-in).
+// run here; this RequestProcessor2 opens a company file (an XML file of the company's data, described in
+// QbXmlCompany.cs) and answers qbXML requests from it through QbXmlCompany. With no path the company file
+// "open in QuickBooks" is the one named by the environment variable QB_OPEN_COMPANY_FILE (a setting of this
+// stand-in).
 using System;
 using System.Collections.Generic;
 using System.IO;
