@@ -7,7 +7,7 @@ ROOT=$PWD
 RUN=$ROOT/run/tests
 rm -rf "$RUN"; mkdir -p "$RUN/home"
 
-dotnet build SOLRENEX.PELTALIN.sln -nologo -v q || exit 1
+dotnet build SOLRENEX.PELTALIN.slnx -nologo -v q || exit 1
 dotnet build tests/SOLRENEX.PELTALIN.Tests/SOLRENEX.PELTALIN.Tests.csproj -nologo -v q || exit 1
 cp bin/libuser32.so tests/SOLRENEX.PELTALIN.Tests/bin/
 
@@ -23,7 +23,7 @@ for i in $(seq 60); do grep -q "stand-in server ready" "$RUN/server.log" && brea
 
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export HOME=$RUN/home MONO_IOMAP=all
-xvfb-run -a mono "$RUNNER" tests/SOLRENEX.PELTALIN.Tests/bin/SOLRENEX.PELTALIN.Tests.dll -parallel none 2>&1 | tee "$RUN/xunit.log"
+xvfb-run -a mono "$RUNNER" tests/SOLRENEX.PELTALIN.Tests/bin/SOLRENEX.PELTALIN.Tests.dll -parallel none -noshadow 2>&1 | tee "$RUN/xunit.log"
 
 TOTALS=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" "$RUN/xunit.log" | tail -1)
 if [ -z "$TOTALS" ]; then echo "0 passed, 1 failed"; exit 1; fi

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using SOLRENEX.PELTALIN.Client.Business.Common;
 using SOLRENEX.PELTALIN.Client.ClientTool;
@@ -69,10 +68,50 @@ namespace SOLRENEX.PELTALIN.Tests
                 Assert.Equal("jsmith@example.com", form.EmailAddress);
 
                 Assert.False(form.ValidateChildren());
-                var errorProvider = (ErrorProvider)typeof(LoginForm).GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                var password = (Control)typeof(LoginForm).GetField("txtPassword", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                Assert.Equal(StatusMessageStrings.PasswordIsRequired, errorProvider.GetError(password));
+                var password = TestEnvironment.Field<TextBox>(form, "txtPassword");
+                Assert.Equal(StatusMessageStrings.PasswordIsRequired, TestEnvironment.Field<ErrorProvider>(form, "errorProvider").GetError(password));
             }
+        }
+
+        [Fact]
+        public void SignInWithAKnownUserFillsTheSessionAndClosesTheWindow()
+        {
+            var form = SignIn("jsmith", "Passw0rd!", "jsmith@example.com");
+            Assert.True(TestEnvironment.WaitFor(() => form.IsDisposed || !form.Visible));
+
+            var session = CredentialManager.Instance();
+            Assert.Equal("jsmith", session.UserName);
+            Assert.Equal("Passw0rd!", session.Password);
+            Assert.Equal("jsmith@example.com", session.Email);
+            Assert.Equal(1, session.Platform.PlatformID);
+            var path = ObjectFactory.GetInstance<IFileStorageLocater>().GetFilePath(CredentialProvider.DefaultCredentialStoreFileName);
+            Assert.Equal("jsmith|jsmith@example.com", File.ReadAllText(path).Trim());
+            var version = typeof(LoginPresenter).Assembly.GetName().Version.ToString();
+            Assert.Contains(File.ReadAllLines(TestEnvironment.RecordFile), l => l.Contains("RecordPELTALINClientVersion\tplatformID=1\tpeltalinClientVersionNumber=" + version));
+        }
+
+        [Fact]
+        public void SignInWithAWrongPasswordShowsTheMessageAndUnlocksTheWindow()
+        {
+            var form = SignIn("jsmith", "wrong", "jsmith@example.com");
+            var message = TestEnvironment.Field<Label>(form, "lblMessage");
+            Assert.True(TestEnvironment.WaitFor(() => message.Text == StatusMessageStrings.InvalidLoginError));
+            Assert.True(TestEnvironment.WaitFor(() => TestEnvironment.Field<Button>(form, "btnLogin").Enabled));
+            Assert.True(form.Visible);
+            form.Dispose();
+        }
+
+        private static LoginForm SignIn(string username, string password, string email)
+        {
+            var form = new LoginForm();
+            var presenter = new LoginPresenter(form, new CredentialProvider());
+            form.Show();
+            Application.DoEvents();
+            TestEnvironment.Field<TextBox>(form, "txtUsername").Text = username;
+            TestEnvironment.Field<TextBox>(form, "txtPassword").Text = password;
+            TestEnvironment.Field<TextBox>(form, "txtEmailAddress").Text = email;
+            TestEnvironment.Field<Button>(form, "btnLogin").PerformClick();
+            return form;
         }
 
         [Fact]
