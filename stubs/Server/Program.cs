@@ -1,7 +1,7 @@
 // Plain stand-in for the central PELTALIN server: hosts the Membership, DataFileInfo and Workflow
 // services on the BasicHttpBinding endpoints of App.config (system.serviceModel/services) until it
-// is stopped (Ctrl+C or kill). It needs Azurite (or another storage account of App.config) only for
-// the upload URIs.
+// is stopped (Ctrl+C or kill). It needs Azurite (or another storage account of App.config) for the
+// upload URIs and for the workflow, which reads the uploaded files and writes validation reports.
 namespace Stubs.Server
 {
     using System;

@@ -35,8 +35,8 @@ namespace Stubs.Server
         public static User LastUser { get; set; }
 
         /// <summary>
-        /// Submitted data files, newest last. Nothing adds to it yet: a workflow implementation
-        /// (WorkflowService.StartFDCWorkflow) will; GetDataFileInfo reads it. Lock on the list.
+        /// Submitted data files, newest last: WorkflowService.StartFDCWorkflow adds them,
+        /// GetDataFileInfo reads them. Lock on the list.
         /// </summary>
         public static readonly List<DataFile> DataFiles = new List<DataFile>();
 
