@@ -4,18 +4,18 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using SOLRENEX.PELTALIN.Client.Business;
+using SOLRENEX.PELTALIN.Client.Business.BL;
 using SOLRENEX.PELTALIN.Client.Business.Common;
+using SOLRENEX.PELTALIN.Client.Business.DataSets;
 using SOLRENEX.PELTALIN.Client.ClientTool;
 using SOLRENEX.PELTALIN.Client.ClientTool.Presenter;
 using SOLRENEX.PELTALIN.Resources;
+using StructureMap;
 using Xunit;
 
 namespace SOLRENEX.PELTALIN.Tests
 {
-    /// <summary>
-    /// Mono does not reload changed settings, so each case runs the program's code in an application
-    /// domain of its own whose .config holds the settings of that case.
-    /// </summary>
     public class AboutTests
     {
         [Theory]
@@ -23,7 +23,7 @@ namespace SOLRENEX.PELTALIN.Tests
         [InlineData("false")]
         public void AboutShowsCompressionAndLoggingFromTheSettings(string enabled)
         {
-            var shown = InProgram(p => p.About(), "UseCompression", enabled, "LoggingEnabled", enabled);
+            var shown = TestEnvironment.InProgram(p => p.About(), "UseCompression", enabled, "LoggingEnabled", enabled);
 
             var state = enabled == "true" ? StatusMessageStrings.Enabled : StatusMessageStrings.Disabled;
             Assert.Equal(StatusMessageStrings.Compression + " " + state, shown[0]);
@@ -44,31 +44,12 @@ namespace SOLRENEX.PELTALIN.Tests
             File.WriteAllText(site, "#!/bin/sh\ntouch " + marker + "\n");
             System.Diagnostics.Process.Start("chmod", "+x " + site).WaitForExit();
 
-            Assert.Null(InProgram(p => p.LaunchHelpSite(), "ApplicationHelpUrl", site));
+            Assert.Null(TestEnvironment.InProgram(p => p.LaunchHelpSite(), "ApplicationHelpUrl", site));
             Assert.True(TestEnvironment.WaitFor(() => File.Exists(marker), 10));
 
             File.Delete(marker);
-            Assert.Equal("Win32Exception", InProgram(p => p.LaunchHelpSite(), "ApplicationHelpUrl", ""));
+            Assert.Equal("Win32Exception", TestEnvironment.InProgram(p => p.LaunchHelpSite(), "ApplicationHelpUrl", ""));
             Assert.False(File.Exists(marker));
-        }
-
-        private static T InProgram<T>(Func<ProgramProbe, T> run, params string[] settings)
-        {
-            var setup = AppDomain.CurrentDomain.SetupInformation;
-            var config = XDocument.Load(setup.ConfigurationFile);
-            for (int i = 0; i < settings.Length; i += 2)
-                config.Descendants("add").Single(a => (string)a.Attribute("key") == settings[i]).SetAttributeValue("value", settings[i + 1]);
-            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
-            config.Save(path);
-            var domain = AppDomain.CreateDomain(path, null, new AppDomainSetup { ApplicationBase = setup.ApplicationBase, ConfigurationFile = path });
-            try
-            {
-                return run((ProgramProbe)domain.CreateInstanceAndUnwrap(typeof(ProgramProbe).Assembly.FullName, typeof(ProgramProbe).FullName));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
         }
     }
 
@@ -99,6 +80,16 @@ namespace SOLRENEX.PELTALIN.Tests
                 });
                 return _shown;
             }
+        }
+
+        /// <summary>Writes an output file of one row and tells whether it is gzip-compressed and named so.</summary>
+        public bool WritesCompressedOutput()
+        {
+            var output = new QBDataSet().Output;
+            output.AddOutputRow("Company", "2026-11-05", "101", "", "10.00", "1", "", "", "", "1", "T1", "Invoice", "4000", "Income", "L1", "0", "", "4000 · Sales", "4000", "Income", "0", false, "", "", "", "");
+            var file = OutputWriter.WriteOutputFile(output);
+            using (var stream = File.OpenRead(ObjectFactory.GetInstance<IFileStorageLocater>().GetFilePath(file)))
+                return file.EndsWith(".csv.gz") && stream.HasGZipSignature();
         }
 
         /// <summary>Sends the help-site menu command; returns the name of the exception it threw, if any.</summary>

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Xml.Linq;
 using System.Windows.Forms;
 
 namespace SOLRENEX.PELTALIN.Tests
@@ -32,6 +34,29 @@ namespace SOLRENEX.PELTALIN.Tests
                 System.Threading.Thread.Sleep(20);
             }
             return condition();
+        }
+
+        /// <summary>
+        /// Mono does not reload changed settings, so code that needs other settings runs in an
+        /// application domain of its own whose .config holds them (key, value, key, value, ...).
+        /// </summary>
+        public static T InProgram<T>(Func<ProgramProbe, T> run, params string[] settings)
+        {
+            var setup = AppDomain.CurrentDomain.SetupInformation;
+            var config = XDocument.Load(setup.ConfigurationFile);
+            for (int i = 0; i < settings.Length; i += 2)
+                config.Descendants("add").Single(a => (string)a.Attribute("key") == settings[i]).SetAttributeValue("value", settings[i + 1]);
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
+            config.Save(path);
+            var domain = AppDomain.CreateDomain(path, null, new AppDomainSetup { ApplicationBase = setup.ApplicationBase, ConfigurationFile = path });
+            try
+            {
+                return run((ProgramProbe)domain.CreateInstanceAndUnwrap(typeof(ProgramProbe).Assembly.FullName, typeof(ProgramProbe).FullName));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
     }
 }

@@ -41,7 +41,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                            ExchangeRate = null == t ? "" : t.ExchangeRate,
                            Errors = "",
                            Item = t.Item,
-                           ItemType = (null == trn1 ? "" : trn1.ItemType),
+                           ItemType = (null == trn1 ? "" : trn1.Type),
                        };
 
 
@@ -421,7 +421,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             // The output always uses en-US formatting, whatever the machine culture is. The input
             // is parsed with the current culture.
             var culture = new CultureInfo("en-US");
-            const string format = "MM/dd/yyyy hh:mm:ss";
+            const string format = "MM/dd/yyyy HH:mm:ss";
             return DateTime.Parse(datetime).ToString(format, culture);
         }
 

@@ -45,7 +45,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                       {
                           ListID = comp.Element("ListID").SafeValue(),
                           CurrencyCode = comp.Element("CurrencyCode").SafeValue(),
-                          ExchangeRate = comp.Element("ExchangeRate").SafeValue() != null ? comp.Element("ExchangeRate").SafeValue() : "1",
+                          ExchangeRate = comp.Element("ExchangeRate") != null ? comp.Element("ExchangeRate").SafeValue() : "1",
                           AsOfDate = comp.Element("AsOfDate").SafeValue() != null ? comp.Element("AsOfDate").SafeValue() : ""
                       });
 

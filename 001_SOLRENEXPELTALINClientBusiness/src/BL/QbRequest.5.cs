@@ -31,14 +31,14 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                     Account = inv?.Account,
                                     TxnNumber = inv?.TxnNumber,
                                     TxnType = inv?.TxnType,
-                                    InventorySite = t?.Location??"",
+                                    InventorySite = tl?.InventorySite??"",
                                     Date = inv?.Date,
-                                    PONumber = inv?.PONumber,
-                                    Rep = inv?.Rep,
+                                    PONumber = t?.PONumber,
+                                    Rep = t?.Rep,
                                     Name = inv?.Name,
                                     Item = inv?.Item,
                                     ItemDesc = inv?.ItemDesc,
-                                    CustomFields = tl?.CustomFields,
+                                    CustomFields = t?.CustomFields,
                                     Class = inv?.Class,
                                     Quantity = inv?.Quantity,
                                     Amount = inv?.Amount,
@@ -154,7 +154,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                 row["ItemLineItemRefFullName"] = itemLine.Element("ItemRef")?.SafeChildValue("FullName");
                                 row["ItemLineDesc"] = itemLine.Element("Desc").SafeValue();
                                 row["ItemLineClassRefFullName"] = itemLine.Element("ClassRef")?.SafeChildValue("FullName");
-                                row["ItemLineAmount"] = itemLine.Element("Amount").SafeValue();                                
+                                row["Amount"] = itemLine.Element("Amount").SafeValue();                                
                                 _dataSet.Tables[_dataSet.ItemReceipt.TableName].Rows.Add(row);
                             }
                             catch (Exception ex2)

@@ -23,20 +23,20 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                            from inc in itmacc.DefaultIfEmpty()
                            select new
                            {
-                               PODate = i._ItemLinkFullName,
+                               PODate = i.linkedTxnTxnDate,
                                PONumber = i.RefNumber,
                                AccountingUnit = i.ClassRefFullName,
-                               IRDate = i.TimeCreatedDate,
-                               IRNumber = i.ItemLineItemTxnLineID,
+                               IRDate = i.TxnDate,
+                               IRNumber = i.TxnLineID,
                                Vendor = i.VendorRefFullName,
                                IRMemo = i.SerialNumber ?? i.PURCHASEDESC ?? i.Memo,
-                               QuantityReceived = i.QUANTITY ?? (i.Amount > 0.00m ? null : "1.00"),
+                               QuantityReceived = i.ItemLineQuantity ?? (i.Amount > 0.00m ? null : "1.00"),
                                Item = i.ItemLineItemRefFullName,
-                               ItemDesc = i.ItemLineItemDesc ?? j.SalesOrPurchaseDesc,
+                               ItemDesc = i.ItemLineDesc ?? j.SalesOrPurchaseDesc,
                                ItemType = i.ItemLineItemType,
-                               Class = i.ItemLineItemClassRefFullName,
+                               Class = i.ItemLineClassRefFullName,
                                CommitmentAmount = (i.CostLinkTxnLineID == null && (i.ItemLineItemRefFullName.EndsWith("-US") || i.ItemLineItemRefFullName.EndsWith("-CAN") || i.ItemLineItemRefFullName.EndsWith("-MEX"))) ? (Math.Round((i.Amount ?? 0.00m) * 1.10m, 2)).ToString() : ((i.Amount ?? 0.00m) > 0.00m ? i.Amount.ToString() : "1.00"),
-                               LocalCurrency = itm?.FullName,
+                               LocalCurrency = itm?.Name,
                                Account = exp?.FullName,
                                IncomeAccount = inc?.FullName
                            });

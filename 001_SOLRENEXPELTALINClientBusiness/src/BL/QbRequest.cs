@@ -740,7 +740,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 {
                     // Accounts without a number are matched by name. Every top-level account
                     // without a number has an empty FullName, so only the first of these is added.
-                    var c = _dataSet.Account.AsEnumerable().Count(x => x.Name == acct.FullName);
+                    var c = _dataSet.Account.AsEnumerable().Count(x => x.FullName == acct.FullName);
                     if (c == 0)
                     {
                         _dataSet.Account.AddAccountRow(acct.FullName, acct.ListId, acct.Sublevel,

@@ -84,7 +84,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
                 TableName = "Account";
                 AddColumns(this, typeof(string), "AccountNumber", "ListID");
                 Columns.Add("Sublevel", typeof(int)).DefaultValue = 0;
-                AddColumns(this, typeof(string), "AccountType", "ParentListID", "Name", "FullName", "ParentFullName");
+                AddColumns(this, typeof(string), "AccountType", "ParentListID", "FullName", "ParentFullName");
                 Columns["ListID"].DefaultValue = "";
                 Columns["AccountType"].DefaultValue = "";
                 PrimaryKey = new[] { Columns["AccountNumber"] };
@@ -92,8 +92,8 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
 
             public AccountRow NewAccountRow() => (AccountRow)NewRow();
             public AccountRow FindByAccountNumber(string accountNumber) => (AccountRow)Rows.Find(accountNumber);
-            public AccountRow AddAccountRow(string accountNumber, string listID, int sublevel, string accountType, string parentListID, string name) =>
-                AddRow<AccountRow>(this, accountNumber, listID, sublevel, accountType, parentListID, name);
+            public AccountRow AddAccountRow(string accountNumber, string listID, int sublevel, string accountType, string parentListID, string fullName) =>
+                AddRow<AccountRow>(this, accountNumber, listID, sublevel, accountType, parentListID, fullName);
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new AccountRow(builder);
         }
 
@@ -105,7 +105,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             public int Sublevel { get => Val<int>(this, "Sublevel"); set => this["Sublevel"] = value; }
             public string AccountType { get => Str(this, "AccountType"); set => this["AccountType"] = value; }
             public string ParentListID { get => Str(this, "ParentListID"); set => this["ParentListID"] = value; }
-            public string Name { get => Str(this, "Name"); set => this["Name"] = value; }
             public string FullName { get => Txt(this, "FullName"); set => this["FullName"] = value; }
             public string ParentFullName { get => Str(this, "ParentFullName"); set => this["ParentFullName"] = value; }
         }
@@ -158,13 +157,13 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             public string MaxSupportedQBXMLVersion { get => Str(this, "MaxSupportedQBXMLVersion"); set => this["MaxSupportedQBXMLVersion"] = value; }
         }
 
-        /// <summary>Name and FullName are read but never written (the AddRow fills the first four).</summary>
+        /// <summary>Name holds the currency code.</summary>
         public class CurrencyDataTable : TypedTableBase<CurrencyRow>
         {
             internal CurrencyDataTable()
             {
                 TableName = "Currency";
-                AddColumns(this, typeof(string), "ListID", "CurrencyCode", "ExchangeRate", "AsOfDate", "Name", "FullName");
+                AddColumns(this, typeof(string), "ListID", "Name", "ExchangeRate", "AsOfDate");
             }
 
             public CurrencyRow AddCurrencyRow(string listID, string currencyCode, string exchangeRate, string asOfDate) =>
@@ -177,7 +176,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             internal CurrencyRow(DataRowBuilder builder) : base(builder) { }
             public string ListID { get => Str(this, "ListID"); set => this["ListID"] = value; }
             public string Name { get => Str(this, "Name"); set => this["Name"] = value; }
-            public string FullName { get => Str(this, "FullName"); set => this["FullName"] = value; }
         }
 
         public class ExchangeRatesDataTable : TypedTableBase<ExchangeRatesRow>
@@ -259,7 +257,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             {
                 TableName = "Inventory";
                 AddColumns(this, typeof(string), "Account", "TxnID", "TxnType", "Date", "RefNumber", "Name", "Item", "ItemDesc", "Class",
-                    "Quantity", "Amount", "Currency", "TxnNumber", "Processed", "TxnJoinID", "PONumber", "Rep");
+                    "Quantity", "Amount", "Currency", "TxnNumber", "Processed", "TxnJoinID");
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new InventoryRow(builder);
@@ -280,8 +278,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             public string Amount { get => Str(this, "Amount"); set => this["Amount"] = value; }
             public string TxnNumber { get => Str(this, "TxnNumber"); set => this["TxnNumber"] = value; }
             public string TxnJoinID { get => Str(this, "TxnJoinID"); set => this["TxnJoinID"] = value; }
-            public string PONumber { get => Str(this, "PONumber"); set => this["PONumber"] = value; }
-            public string Rep { get => Str(this, "Rep"); set => this["Rep"] = value; }
         }
 
         /// <summary>Transaction headers. No key: a TxnID may be added more than once.</summary>
@@ -290,7 +286,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             internal TxnDetailDataTable()
             {
                 TableName = "TxnDetail";
-                AddColumns(this, typeof(string), "TxnID", "CurrencyListID", "CustomFields", "Rep", "PONumber", "InventorySite", "Location");
+                AddColumns(this, typeof(string), "TxnID", "CurrencyListID", "CustomFields", "Rep", "PONumber", "InventorySite");
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new TxnDetailRow(builder);
@@ -301,7 +297,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             internal TxnDetailRow(DataRowBuilder builder) : base(builder) { }
             public string TxnID { get => Str(this, "TxnID"); set => this["TxnID"] = value; }
             public string CurrencyListID { get => Str(this, "CurrencyListID"); set => this["CurrencyListID"] = value; }
-            public string Location { get => Str(this, "Location"); set => this["Location"] = value; }
+            public string CustomFields { get => Str(this, "CustomFields"); set => this["CustomFields"] = value; }
+            public string Rep { get => Str(this, "Rep"); set => this["Rep"] = value; }
+            public string PONumber { get => Str(this, "PONumber"); set => this["PONumber"] = value; }
         }
 
         /// <summary>Transaction lines, one per TxnJoinID (the loaders check before adding).</summary>
@@ -310,7 +308,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             internal TxnDetailLineItemDataTable()
             {
                 TableName = "TxnDetailLineItem";
-                AddColumns(this, typeof(string), "TxnID", "TxnLineID", "Item", "ItemListID", "InventorySite", "PONumber", "TxnJoinID", "CustomFields");
+                AddColumns(this, typeof(string), "TxnID", "TxnLineID", "Item", "ItemListID", "InventorySite", "PONumber", "TxnJoinID");
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new TxnDetailLineItemRow(builder);
@@ -320,7 +318,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
         {
             internal TxnDetailLineItemRow(DataRowBuilder builder) : base(builder) { }
             public string TxnJoinID { get => Str(this, "TxnJoinID"); set => this["TxnJoinID"] = value; }
-            public string CustomFields { get => Str(this, "CustomFields"); set => this["CustomFields"] = value; }
+            public string InventorySite { get => Str(this, "InventorySite"); set => this["InventorySite"] = value; }
         }
 
         public class ItemDetailDataTable : TypedTableBase<ItemDetailRow>
@@ -347,7 +345,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             {
                 TableName = "Item";
                 AddColumns(this, typeof(string), "ListID", "Name", "TimeCreated", "TimeModified", "Type", "FullName",
-                    "SalesOrPurchaseAccountRefListID", "SalesAndPurchaseExpenseAccountRefListID", "ItemType", "SalesOrPurchaseDesc");
+                    "SalesOrPurchaseAccountRefListID", "SalesAndPurchaseExpenseAccountRefListID", "SalesOrPurchaseDesc");
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ItemRow(builder);
@@ -361,7 +359,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             public string FullName { get => Str(this, "FullName"); set => this["FullName"] = value; }
             public string SalesOrPurchaseAccountRefListID { get => Str(this, "SalesOrPurchaseAccountRefListID"); set => this["SalesOrPurchaseAccountRefListID"] = value; }
             public string SalesAndPurchaseExpenseAccountRefListID { get => Str(this, "SalesAndPurchaseExpenseAccountRefListID"); set => this["SalesAndPurchaseExpenseAccountRefListID"] = value; }
-            public string ItemType { get => Str(this, "ItemType"); set => this["ItemType"] = value; }
             public string SalesOrPurchaseDesc { get => Str(this, "SalesOrPurchaseDesc"); set => this["SalesOrPurchaseDesc"] = value; }
         }
 
@@ -369,7 +366,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
 
         #region PurchaseOrderDetails, ItemReceipt
 
-        /// <summary>Open purchase order lines. AccountingUnit, QuantityReceived and ClassRefListID are read but never written.</summary>
+        /// <summary>Open purchase order lines. AccountingUnit is read but never written.</summary>
         public class PurchaseOrderDetailsDataTable : TypedTableBase<PurchaseOrderDetailsRow>
         {
             internal PurchaseOrderDetailsDataTable()
@@ -377,7 +374,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
                 TableName = "PurchaseOrderDetails";
                 AddColumns(this, typeof(string), "TxnID", "TxnDate", "RefNumber", "DueDate", "DeliveryDate", "VendorName", "Currency",
                     "TxnLineID", "Item", "ItemDesc", "Memo", "Quantity", "Amount", "ReceivedQuantity", "CommitmentAmount", "Name", "Class",
-                    "ExchangeRate", "AccountingUnit", "QuantityReceived", "ClassRefListID");
+                    "ExchangeRate", "AccountingUnit");
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new PurchaseOrderDetailsRow(builder);
@@ -400,13 +397,13 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             public string CommitmentAmount { get => Str(this, "CommitmentAmount"); set => this["CommitmentAmount"] = value; }
             public string ExchangeRate { get => Str(this, "ExchangeRate"); set => this["ExchangeRate"] = value; }
             public string AccountingUnit { get => Str(this, "AccountingUnit"); set => this["AccountingUnit"] = value; }
-            public string QuantityReceived { get => Str(this, "QuantityReceived"); set => this["QuantityReceived"] = value; }
-            public string ClassRefListID { get => Str(this, "ClassRefListID"); set => this["ClassRefListID"] = value; }
+            public string ReceivedQuantity { get => Str(this, "ReceivedQuantity"); set => this["ReceivedQuantity"] = value; }
+            public string Class { get => Str(this, "Class"); set => this["Class"] = value; }
         }
 
         /// <summary>
-        /// Item receipt lines for the commitment output. The columns after ItemLineAmount are read
-        /// but never written; Amount is decimal.
+        /// Item receipt lines for the commitment output. The columns after Amount are read but
+        /// never written; Amount is decimal.
         /// </summary>
         public class ItemReceiptDataTable : TypedTableBase<ItemReceiptRow>
         {
@@ -415,11 +412,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
                 TableName = "ItemReceipt";
                 AddColumns(this, typeof(string), "TxnID", "TxnDate", "RefNumber", "VendorRefFullName", "LocalCurrency",
                     "linkedTxnTxnDate", "linkedTxnTxnType", "linkedTxnRefNumber", "TxnLineID", "ItemLineCustomerRefFullName",
-                    "ItemLineQuantity", "ItemLineItemRefFullName", "ItemLineDesc", "ItemLineClassRefFullName", "ItemLineAmount",
-                    "_ItemLinkFullName", "ClassRefFullName", "TimeCreatedDate", "ItemLineItemTxnLineID", "SerialNumber", "PURCHASEDESC",
-                    "Memo", "QUANTITY");
+                    "ItemLineQuantity", "ItemLineItemRefFullName", "ItemLineDesc", "ItemLineClassRefFullName");
                 Columns.Add("Amount", typeof(decimal));
-                AddColumns(this, typeof(string), "ItemLineItemDesc", "ItemLineItemType", "ItemLineItemClassRefFullName", "CostLinkTxnLineID");
+                AddColumns(this, typeof(string), "ClassRefFullName", "SerialNumber", "PURCHASEDESC", "Memo", "ItemLineItemType", "CostLinkTxnLineID");
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ItemReceiptRow(builder);
@@ -432,18 +427,18 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
             public string VendorRefFullName { get => Str(this, "VendorRefFullName"); set => this["VendorRefFullName"] = value; }
             public string LocalCurrency { get => Str(this, "LocalCurrency"); set => this["LocalCurrency"] = value; }
             public string ItemLineItemRefFullName { get => Str(this, "ItemLineItemRefFullName"); set => this["ItemLineItemRefFullName"] = value; }
-            public string _ItemLinkFullName { get => Str(this, "_ItemLinkFullName"); set => this["_ItemLinkFullName"] = value; }
+            public string TxnDate { get => Str(this, "TxnDate"); set => this["TxnDate"] = value; }
+            public string linkedTxnTxnDate { get => Str(this, "linkedTxnTxnDate"); set => this["linkedTxnTxnDate"] = value; }
+            public string TxnLineID { get => Str(this, "TxnLineID"); set => this["TxnLineID"] = value; }
+            public string ItemLineQuantity { get => Str(this, "ItemLineQuantity"); set => this["ItemLineQuantity"] = value; }
+            public string ItemLineDesc { get => Str(this, "ItemLineDesc"); set => this["ItemLineDesc"] = value; }
+            public string ItemLineClassRefFullName { get => Str(this, "ItemLineClassRefFullName"); set => this["ItemLineClassRefFullName"] = value; }
             public string ClassRefFullName { get => Str(this, "ClassRefFullName"); set => this["ClassRefFullName"] = value; }
-            public string TimeCreatedDate { get => Str(this, "TimeCreatedDate"); set => this["TimeCreatedDate"] = value; }
-            public string ItemLineItemTxnLineID { get => Str(this, "ItemLineItemTxnLineID"); set => this["ItemLineItemTxnLineID"] = value; }
             public string SerialNumber { get => Str(this, "SerialNumber"); set => this["SerialNumber"] = value; }
             public string PURCHASEDESC { get => Str(this, "PURCHASEDESC"); set => this["PURCHASEDESC"] = value; }
             public string Memo { get => Str(this, "Memo"); set => this["Memo"] = value; }
-            public string QUANTITY { get => Str(this, "QUANTITY"); set => this["QUANTITY"] = value; }
             public decimal? Amount { get => IsNull("Amount") ? (decimal?)null : (decimal)this["Amount"]; set => this["Amount"] = (object)value ?? DBNull.Value; }
-            public string ItemLineItemDesc { get => Str(this, "ItemLineItemDesc"); set => this["ItemLineItemDesc"] = value; }
             public string ItemLineItemType { get => Str(this, "ItemLineItemType"); set => this["ItemLineItemType"] = value; }
-            public string ItemLineItemClassRefFullName { get => Str(this, "ItemLineItemClassRefFullName"); set => this["ItemLineItemClassRefFullName"] = value; }
             public string CostLinkTxnLineID { get => Str(this, "CostLinkTxnLineID"); set => this["CostLinkTxnLineID"] = value; }
         }
 
