@@ -6,7 +6,8 @@
 // tied to the row's Sequence; Amounts that don't sum to zero are one Error, code 09, with sequence 0.
 // It writes the validation report next to the uploaded blob, in the quoted-CSV layout that the client's
 // PopulateProcessDetailsDataBackgroundProcess reads, and hands out a read SAS URI for it. Nothing is
-// mapped or committed anywhere: "commit" is only a status.
+// mapped or committed anywhere: "commit" is only a status (CompletedNoCommit instead when the client asks
+// for no commit). Read and validation faults show only in the status; the client gets no fault.
 namespace Stubs.Server
 {
     using System;
@@ -189,8 +190,8 @@ namespace Stubs.Server
 
         /// <summary>
         /// The client's output file (OutputWriter.cs): gzip'd or not, a header line, then one line per
-        /// row. Values are enclosed in double quotes or not, and are not escaped; the delimiter is what
-        /// follows the first header name. Each row maps header name to value ("" if missing).
+        /// row. Values are enclosed in double quotes or not (seen per line), and are not escaped; the
+        /// delimiter is what follows the first header name. Each row maps header name to value ("" if missing).
         /// </summary>
         private static List<Dictionary<string, string>> ReadOutputFile(MemoryStream data)
         {
@@ -207,7 +208,7 @@ namespace Stubs.Server
                 while (end < header.Length && (quoted ? header[end] != '"' : !char.IsLetterOrDigit(header[end])))
                     end++;
                 var delimiter = end > start ? header.Substring(start, end - start) : ",";
-                var names = Split(header, delimiter, quoted);
+                var names = Split(header, delimiter);
                 var missing = new[] { "Sequence", "Amount", "IsBackpost" }.Where(n => !names.Contains(n)).ToArray();
                 if (missing.Length > 0)
                     throw new InvalidDataException("the output file's header lacks " + string.Join(", ", missing));
@@ -218,7 +219,7 @@ namespace Stubs.Server
                 {
                     if (line.Trim().Length == 0)
                         continue;
-                    var values = Split(line, delimiter, quoted);
+                    var values = Split(line, delimiter);
                     var row = new Dictionary<string, string> { { "Currency", "" }, { "ModifiedTime", "" } };
                     for (var i = 0; i < names.Length; i++)
                         row[names[i]] = i < values.Length ? values[i] : "";
@@ -228,13 +229,13 @@ namespace Stubs.Server
             }
         }
 
-        private static string[] Split(string line, string delimiter, bool quoted)
+        /// <summary>A line's values: split at delimiter, or, for a line in quotes, at quote-delimiter-quote.</summary>
+        private static string[] Split(string line, string delimiter)
         {
-            if (!quoted)
-                return line.Split(new[] { delimiter }, StringSplitOptions.None);
             line = line.Trim();
-            var inner = line.Length >= 2 && line.StartsWith("\"") && line.EndsWith("\"") ? line.Substring(1, line.Length - 2) : line;
-            return inner.Split(new[] { "\"" + delimiter + "\"" }, StringSplitOptions.None);
+            if (line.Length < 2 || !line.StartsWith("\"") || !line.EndsWith("\""))
+                return line.Split(new[] { delimiter }, StringSplitOptions.None);
+            return line.Substring(1, line.Length - 2).Split(new[] { "\"" + delimiter + "\"" }, StringSplitOptions.None);
         }
 
         /// <summary>One report line for an output row (or, for the report-level 09, just its Amount).</summary>
@@ -261,17 +262,17 @@ namespace Stubs.Server
 
         private static string ReportDate(string text)
         {
-            return DateTime.TryParseExact(text, new[] { "yyyy-MM-dd", "MM/dd/yyyy", "M/d/yyyy", "MM/dd/yyyy hh:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date)
+            return DateTime.TryParseExact(text, new[] { "yyyy-MM-dd", "MM/dd/yyyy", "M/d/yyyy", "MM/dd/yyyy HH:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date)
                 ? date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : text;
         }
 
         /// <summary>
-        /// The client writes "MM/dd/yyyy hh:mm:ss" (12-hour clock, no AM/PM), so afternoon times
-        /// can't be told from morning ones; a 24-hour value is taken too.
+        /// The client writes ModifiedTime as "MM/dd/yyyy HH:mm:ss" (QbRequest.ParseDateTimeFromModifiedTime;
+        /// earlier clients wrote hh, a 12-hour clock without AM/PM, which reads the same up to 12:59).
         /// </summary>
         private static DateTime ParseModifiedTime(string text)
         {
-            return DateTime.TryParseExact(text, new[] { "MM/dd/yyyy hh:mm:ss", "MM/dd/yyyy HH:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out var time)
+            return DateTime.TryParseExact(text, "MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out var time)
                 ? time : DateTime.MinValue;
         }
 
