@@ -443,6 +443,11 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 
 		private void RefreshUI()
 		{
+			// Mono drops a DataMember that it could not resolve while the parent list was empty, so the
+			// relation is named again once the rows are there, and the grid is bound to it anew.
+			errorsErrorDetailsBindingSource.DataMember = "Errors_Error Details";
+			dgErrors.DataSource = null;
+			dgErrors.DataSource = errorsErrorDetailsBindingSource;
 			errorsErrorDetailsBindingSource.ResetBindings(false);
 			errorBindingSource.ResetBindings(false);
 			summaryBindingSource.ResetBindings(false);

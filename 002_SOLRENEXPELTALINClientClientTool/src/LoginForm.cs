@@ -362,6 +362,10 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
             var selectedCulture = new CultureInfo(selectedLanguage.Value);
             Thread.CurrentThread.CurrentCulture = selectedCulture;
             Thread.CurrentThread.CurrentUICulture = selectedCulture;
+            // Background processes run on pool threads, and ClientServiceProxy sets the string tables'
+            // culture from the calling thread's, so those threads take the chosen culture too.
+            CultureInfo.DefaultThreadCurrentCulture = selectedCulture;
+            CultureInfo.DefaultThreadCurrentUICulture = selectedCulture;
 
             var resources = new ComponentResourceManager(typeof(LoginForm));
             // Only direct children are visited; every control on this form is added directly to

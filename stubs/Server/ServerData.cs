@@ -61,6 +61,21 @@ namespace Stubs.Server
                     SelfAdministeredUploadSchedule = (bool?)p.Attribute("selfAdministered") ?? false
                 }).ToList(),
                 StringComparer.OrdinalIgnoreCase);
+            // Earlier submissions, already committed, that the data file lists (e.g. a company's last period).
+            foreach (var earlier in data.Root.Elements("submission"))
+            {
+                var file = new DataFile
+                {
+                    ID = 1000 + DataFiles.Count,
+                    FileName = Path.GetFileName((string)earlier.Attribute("file")),
+                    FilePathOnClient = (string)earlier.Attribute("file"),
+                    Platform = _users.Values.First(u => u.Platform.PlatformID == (int)earlier.Attribute("platformId")).Platform,
+                    ReportingPeriod = new ReportingPeriod { StartDateTime = ParseDate((string)earlier.Attribute("start")), EndDateTime = ParseDate((string)earlier.Attribute("end")) },
+                    LatestModifiedTransactionDateTime = ParseDate((string)earlier.Attribute("latestModified"))
+                };
+                file.Workflow = new WorkflowInfo { WorkflowId = file.ID, CorrelationToken = Guid.NewGuid().ToString(), CreatedDateTime = file.LatestModifiedTransactionDateTime, LastModifiedDateTime = file.LatestModifiedTransactionDateTime, ParentDataFile = file, Status = WorkflowStatus.CompletedSuccessWithCommit };
+                DataFiles.Add(file);
+            }
             _recordFile = SettingPath("RecordFile");
             Directory.CreateDirectory(Path.GetDirectoryName(_recordFile));
         }
