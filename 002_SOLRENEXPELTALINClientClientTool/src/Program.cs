@@ -4,6 +4,8 @@ using SOLRENEX.PELTALIN.Client.Business.Common;
 using SOLRENEX.PELTALIN.Client.ClientTool.Presenter;
 using StructureMap;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SOLRENEX.PELTALIN.Tests")]
+
 namespace SOLRENEX.PELTALIN.Client.ClientTool
 {
     public static class Program
