@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Blob;
 using Microsoft.WindowsAzure.StorageClient;
@@ -60,6 +61,23 @@ namespace SOLRENEX.PELTALIN.Tests
             Assert.False(blob.Exists());
             blob.UploadFile(file, new Microsoft.WindowsAzure.StorageClient.BlobRequestOptions());
             Assert.True(blob.Exists());
+        }
+
+        [Fact]
+        public void ChosenDocumentsArriveInBlobStorage()
+        {
+            Assert.True(ClientServiceProxy.ValidateUser("Passw0rd!", "jsmith"));
+            CredentialManager.Instance().Platform = ClientServiceProxy.GetPlatformForUser();
+            var document = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + "-statement.pdf");
+            File.WriteAllText(document, "statement");
+
+            var upload = new BlobUploadBackgroundProcess { CompanyName = "Maple Ridge Outfitters, Inc.", FilesToUpload = new System.Collections.Generic.List<string> { document } };
+            upload.Start();
+            upload.Join();
+
+            Assert.Null(upload.Exception);
+            var blobs = CloudStorageAccount.DevelopmentStorageAccount.CreateCloudBlobClient().GetContainerReference("datafiles").ListBlobs(useFlatBlobListing: true);
+            Assert.Contains(blobs, b => b.Uri.AbsolutePath.EndsWith(Path.GetFileName(document)));
         }
     }
 }

@@ -87,7 +87,7 @@ namespace SOLRENEX.PELTALIN.Tests
             {
                 details.Show();
                 Application.DoEvents();
-                Assert.Equal("11/1/2026 - 11/30/2026", TestEnvironment.Field<TextBox>(details, "txtReportingPeriod").Text);
+                Assert.Equal(new DateTime(2026, 11, 1).ToShortDateString() + " - " + new DateTime(2026, 11, 30).ToShortDateString(), TestEnvironment.Field<TextBox>(details, "txtReportingPeriod").Text);
                 Assert.True(TestEnvironment.Field<Button>(details, "btnSubmitWithWarnings").Enabled);
                 Assert.True(TestEnvironment.Field<Button>(details, "btnCancelUpload").Enabled);
                 var grid = TestEnvironment.Field<DataGridView>(details, "dgErrors");
