@@ -5,6 +5,7 @@ using System.Linq;
 using SOLRENEX.PELTALIN.Client.Business;
 using SOLRENEX.PELTALIN.Client.Business.BL;
 using SOLRENEX.PELTALIN.Client.Business.Common;
+using SOLRENEX.PELTALIN.Client.Business.DataSets;
 using SOLRENEX.PELTALIN.Client.ClientTool;
 using StructureMap;
 using Xunit;
@@ -126,7 +127,17 @@ namespace SOLRENEX.PELTALIN.Tests
         [InlineData("false", false)]
         public void OutputFileIsGzipCompressedWhenTheSettingSaysSo(string setting, bool compressed)
         {
-            Assert.Equal(compressed, TestEnvironment.InProgram(p => p.WritesCompressedOutput(), "UseCompression", setting));
+            using (TestEnvironment.Settings("UseCompression", setting))
+            {
+                var output = new QBDataSet().Output;
+                output.AddOutputRow("Company", "2026-11-05", "101", "", "10.00", "1", "", "", "", "1", "T1", "Invoice", "4000", "Income", "L1", "0", "", "4000 · Sales", "4000", "Income", "0", false, "", "", "", "");
+                var file = OutputWriter.WriteOutputFile(output);
+                using (var stream = File.OpenRead(ObjectFactory.GetInstance<IFileStorageLocater>().GetFilePath(file)))
+                {
+                    Assert.Equal(compressed, stream.HasGZipSignature());
+                    Assert.Equal(compressed, file.EndsWith(".csv.gz"));
+                }
+            }
         }
 
         private static ExtractQuickbooksDataBackgroundProcess Extract(string qbFile)

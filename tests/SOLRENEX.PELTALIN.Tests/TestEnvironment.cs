@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -37,26 +38,33 @@ namespace SOLRENEX.PELTALIN.Tests
         }
 
         /// <summary>
-        /// Mono does not reload changed settings, so code that needs other settings runs in an
-        /// application domain of its own whose .config holds them (key, value, key, value, ...).
+        /// Changes settings of the test's .config (key, value, key, value, ...) until disposed. Mono
+        /// reloads no changed section, so its cached configuration is dropped as well.
         /// </summary>
-        public static T InProgram<T>(Func<ProgramProbe, T> run, params string[] settings)
+        public static IDisposable Settings(params string[] settings)
         {
-            var setup = AppDomain.CurrentDomain.SetupInformation;
-            var config = XDocument.Load(setup.ConfigurationFile);
+            var path = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            var original = File.ReadAllText(path);
+            var config = XDocument.Load(path);
             for (int i = 0; i < settings.Length; i += 2)
                 config.Descendants("add").Single(a => (string)a.Attribute("key") == settings[i]).SetAttributeValue("value", settings[i + 1]);
-            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
             config.Save(path);
-            var domain = AppDomain.CreateDomain(path, null, new AppDomainSetup { ApplicationBase = setup.ApplicationBase, ConfigurationFile = path });
-            try
-            {
-                return run((ProgramProbe)domain.CreateInstanceAndUnwrap(typeof(ProgramProbe).Assembly.FullName, typeof(ProgramProbe).FullName));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            Reload();
+            return new Restore(() => { File.WriteAllText(path, original); Reload(); });
+        }
+
+        private static void Reload()
+        {
+            ConfigurationManager.RefreshSection("appSettings");
+            var system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
+            system?.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(system, null);
+        }
+
+        private class Restore : IDisposable
+        {
+            private readonly Action _restore;
+            public Restore(Action restore) { _restore = restore; }
+            public void Dispose() { _restore(); }
         }
     }
 }
