@@ -5,10 +5,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
 {
     /// <summary>
     /// The submitted data file and the errors of its validation report, shown by DetailsForm.
-    /// Hand-written typed DataSet holding only the members the code uses. Typed getters never
-    /// throw on an empty cell: Str gives null, Val gives the column's type default.
+    /// Hand-written typed DataSet holding only the members the code uses.
     /// </summary>
-    public class DataFileInfoDataSet : DataSet
+    public class DataFileInfoDataSet : TypedDataSet
     {
         public DataFileInfoDataSet()
         {
@@ -28,23 +27,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
         public Error_Detail_SummaryDataTable Error_Detail_Summary { get; }
         public Fx_Rate_ErrorsDataTable Fx_Rate_Errors { get; }
         public TransactionsDataTable Transactions { get; }
-
-        private static string Str(DataRow row, string column) => row.IsNull(column) ? null : (string)row[column];
-        private static T Val<T>(DataRow row, string column) where T : struct => row.IsNull(column) ? default(T) : (T)row[column];
-
-        private static void AddColumns(DataTable table, Type type, params string[] names)
-        {
-            foreach (var name in names)
-                table.Columns.Add(name, type);
-        }
-
-        private static TRow AddRow<TRow>(DataTable table, params object[] values) where TRow : DataRow
-        {
-            var row = (TRow)table.NewRow();
-            row.ItemArray = values;
-            table.Rows.Add(row);
-            return row;
-        }
 
         public class DataFileInfoDataTable : TypedTableBase<DataFileInfoRow>
         {

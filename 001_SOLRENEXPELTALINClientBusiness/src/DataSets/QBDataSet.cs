@@ -5,11 +5,10 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
 {
     /// <summary>
     /// The data read from QuickBooks (filled by QbRequest) and the output tables built from it.
-    /// Hand-written typed DataSet holding only the members the code uses. Typed getters never
-    /// throw on an empty cell: Str gives null, Txt gives "" (for values the code dereferences),
-    /// Val gives the column's type default.
+    /// Hand-written typed DataSet holding only the members the code uses; Txt serves the values
+    /// the code dereferences.
     /// </summary>
-    public class QBDataSet : DataSet
+    public class QBDataSet : TypedDataSet
     {
         public QBDataSet()
         {
@@ -55,24 +54,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
         public CommitmentOutputDataTable CommitmentOutput { get; }
         public SummaryDataTable Summary { get; }
         public ErrorsDataTable Errors { get; }
-
-        private static string Str(DataRow row, string column) => row.IsNull(column) ? null : (string)row[column];
-        private static string Txt(DataRow row, string column) => row.IsNull(column) ? "" : (string)row[column];
-        private static T Val<T>(DataRow row, string column) where T : struct => row.IsNull(column) ? default(T) : (T)row[column];
-
-        private static void AddColumns(DataTable table, Type type, params string[] names)
-        {
-            foreach (var name in names)
-                table.Columns.Add(name, type);
-        }
-
-        private static TRow AddRow<TRow>(DataTable table, params object[] values) where TRow : DataRow
-        {
-            var row = (TRow)table.NewRow();
-            row.ItemArray = values;
-            table.Rows.Add(row);
-            return row;
-        }
 
         #region Account
 
