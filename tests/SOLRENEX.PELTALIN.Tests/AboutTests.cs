@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using SOLRENEX.PELTALIN.Client.Business.Common;
 using SOLRENEX.PELTALIN.Client.ClientTool;
-using SOLRENEX.PELTALIN.Client.ClientTool.Presenter;
 using SOLRENEX.PELTALIN.Resources;
 using Xunit;
 
@@ -24,7 +23,7 @@ namespace SOLRENEX.PELTALIN.Tests
                 File.Delete(EnvironmentStorageLogger.Instance.FilePath);
                 EnvironmentStorageLogger.Instance.Info("a line");
                 string[] shown = null;
-                using (var login = ShowLogin())
+                using (var login = TestEnvironment.ShowLogin())
                 {
                     var timer = new Timer { Interval = 500 };
                     timer.Tick += (s, e) =>
@@ -62,26 +61,17 @@ namespace SOLRENEX.PELTALIN.Tests
             System.Diagnostics.Process.Start("chmod", "+x " + site).WaitForExit();
 
             using (TestEnvironment.Settings("ApplicationHelpUrl", site))
-            using (var login = ShowLogin())
+            using (var login = TestEnvironment.ShowLogin())
                 SendSystemCommand(login, 1);
             Assert.True(TestEnvironment.WaitFor(() => File.Exists(marker), 10));
 
             File.Delete(marker);
-            using (var login = ShowLogin())
+            using (var login = TestEnvironment.ShowLogin())
             {
                 var error = Assert.Throws<TargetInvocationException>(() => SendSystemCommand(login, 1));
                 Assert.IsType<System.ComponentModel.Win32Exception>(error.InnerException);
             }
             Assert.False(File.Exists(marker));
-        }
-
-        private static LoginForm ShowLogin()
-        {
-            var form = new LoginForm();
-            new LoginPresenter(form, new CredentialProvider());
-            form.Show();
-            Application.DoEvents();
-            return form;
         }
 
         /// <summary>Delivers WM_SYSCOMMAND with the menu id to the login window.</summary>

@@ -21,11 +21,7 @@ namespace SOLRENEX.PELTALIN.Tests
         {
             Program.Configure();
             Environment.SetEnvironmentVariable("QB_OPEN_COMPANY_FILE", SampleCompanyFile());
-            Assert.True(ClientServiceProxy.ValidateUser("Passw0rd!", "jsmith"));
-            var session = CredentialManager.Instance();
-            session.UserName = "jsmith";
-            session.Email = "jsmith@example.com";
-            session.Platform = ClientServiceProxy.GetPlatformForUser();
+            TestEnvironment.SignIn();
         }
 
         /// <summary>

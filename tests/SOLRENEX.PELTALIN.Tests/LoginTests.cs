@@ -59,11 +59,8 @@ namespace SOLRENEX.PELTALIN.Tests
         public void LoginFormPrefillsStoredCredentialsAndRefusesAnEmptyPassword()
         {
             new CredentialProvider().SaveCredentials("jsmith", "jsmith@example.com");
-            using (var form = new LoginForm())
+            using (var form = TestEnvironment.ShowLogin())
             {
-                new LoginPresenter(form, new CredentialProvider());
-                form.Show();
-                Application.DoEvents();
                 Assert.Equal("jsmith", form.Username);
                 Assert.Equal("jsmith@example.com", form.EmailAddress);
 
@@ -103,10 +100,7 @@ namespace SOLRENEX.PELTALIN.Tests
 
         private static LoginForm SignIn(string username, string password, string email)
         {
-            var form = new LoginForm();
-            var presenter = new LoginPresenter(form, new CredentialProvider());
-            form.Show();
-            Application.DoEvents();
+            var form = TestEnvironment.ShowLogin();
             TestEnvironment.Field<TextBox>(form, "txtUsername").Text = username;
             TestEnvironment.Field<TextBox>(form, "txtPassword").Text = password;
             TestEnvironment.Field<TextBox>(form, "txtEmailAddress").Text = email;

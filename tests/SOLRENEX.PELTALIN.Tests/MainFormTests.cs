@@ -19,8 +19,7 @@ namespace SOLRENEX.PELTALIN.Tests
         [Fact]
         public void MainWindowListsTheUsersSubmissions()
         {
-            Assert.True(ClientServiceProxy.ValidateUser("Passw0rd!", "jsmith"));
-            CredentialManager.Instance().Platform = ClientServiceProxy.GetPlatformForUser();
+            TestEnvironment.SignIn();
             SubmissionTests.Submit(ExtractionTests.SampleCompanyFile());
             var submissions = ClientServiceProxy.GetDataFileInfo();
 

@@ -66,8 +66,7 @@ namespace SOLRENEX.PELTALIN.Tests
         [Fact]
         public void ChosenDocumentsArriveInBlobStorage()
         {
-            Assert.True(ClientServiceProxy.ValidateUser("Passw0rd!", "jsmith"));
-            CredentialManager.Instance().Platform = ClientServiceProxy.GetPlatformForUser();
+            TestEnvironment.SignIn();
             var document = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + "-statement.pdf");
             File.WriteAllText(document, "statement");
 

@@ -18,11 +18,7 @@ namespace SOLRENEX.PELTALIN.Tests
         public SubmissionTests()
         {
             Program.Configure();
-            Assert.True(ClientServiceProxy.ValidateUser("Passw0rd!", "jsmith"));
-            var session = CredentialManager.Instance();
-            session.UserName = "jsmith";
-            session.Email = "jsmith@example.com";
-            session.Platform = ClientServiceProxy.GetPlatformForUser();
+            TestEnvironment.SignIn();
         }
 
         /// <summary>Extracts November 2026 from the company file and submits it as the main window does; returns the new submission.</summary>

@@ -5,6 +5,10 @@ using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 using System.Windows.Forms;
+using SOLRENEX.PELTALIN.Client.Business.Common;
+using SOLRENEX.PELTALIN.Client.ClientTool;
+using SOLRENEX.PELTALIN.Client.ClientTool.Presenter;
+using Xunit;
 
 namespace SOLRENEX.PELTALIN.Tests
 {
@@ -18,6 +22,26 @@ namespace SOLRENEX.PELTALIN.Tests
         public static string RecordFile
         {
             get { return Path.Combine(Root, "stubs", "Server", "bin", "Debug", "run", "record.log"); }
+        }
+
+        /// <summary>Signs the stand-in's user in and fills the session as the login does.</summary>
+        public static void SignIn()
+        {
+            Assert.True(ClientServiceProxy.ValidateUser("Passw0rd!", "jsmith"));
+            var session = CredentialManager.Instance();
+            session.UserName = "jsmith";
+            session.Email = "jsmith@example.com";
+            session.Platform = ClientServiceProxy.GetPlatformForUser();
+        }
+
+        /// <summary>Shows a login window joined to its presenter as the program joins them.</summary>
+        public static LoginForm ShowLogin()
+        {
+            var form = new LoginForm();
+            new LoginPresenter(form, new CredentialProvider());
+            form.Show();
+            Application.DoEvents();
+            return form;
         }
 
         public static T Field<T>(object owner, string name)
