@@ -318,7 +318,63 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 
 				if (saveErrorsFile.ShowDialog() == DialogResult.OK)
 				{
-					ExportErrors(saveErrorsFile.FileName);
+					using (FileStream fs = new FileStream(saveErrorsFile.FileName, FileMode.Create, FileAccess.ReadWrite))
+					using (StreamWriter sw = new StreamWriter(fs))
+					{
+						List<string> errorColumns = new List<string>();
+						List<string> errorDetailColumns = new List<string>();
+						// add header's
+						var sbHeader = new System.Text.StringBuilder();
+						for (int i = 0; i < workflowInfoDataSet.Errors.Columns.Count; i++)
+						{
+							var column = workflowInfoDataSet.Errors.Columns[i];
+							if (i == 0)
+								sbHeader.AppendFormat("{0}", column.ColumnName);
+							else
+								sbHeader.AppendFormat(",{0}", column.ColumnName);
+
+							errorColumns.Add(column.ColumnName);
+						}
+
+						for (int i = 0; i < workflowInfoDataSet.Error_Details.Columns.Count; i++)
+						{
+							var column = workflowInfoDataSet.Error_Details.Columns[i];
+							sbHeader.AppendFormat(",{0}", column.ColumnName);
+
+							errorDetailColumns.Add(column.ColumnName);
+						}
+
+						sw.WriteLine(sbHeader.ToString());
+
+						for (int i = 0; i < workflowInfoDataSet.Errors.Rows.Count; i++)
+						{
+							System.Data.DataRow row = workflowInfoDataSet.Errors.Rows[i];
+							var errorDetails = workflowInfoDataSet.Error_Details.Where(r => r.Sequence_Number == row["Sequence Number"].ToString()).ToList();
+
+							foreach (var detailRow in errorDetails)
+							{
+								// create a string builder
+								var sb = new System.Text.StringBuilder();
+
+								for (int j = 0; j < errorColumns.Count;j++ )
+								{
+									//add items of data table
+									if (j == 0)
+										sb.AppendFormat("\"{0}\"", row[errorColumns[j]]);
+									else
+										sb.AppendFormat(",\"{0}\"", row[errorColumns[j]]);
+								}
+
+								for (int k = 0; k < errorDetailColumns.Count; k++)
+								{
+									//add items of data table
+									sb.AppendFormat(",\"{0}\"", detailRow[errorDetailColumns[k]]);
+								}
+
+								sw.WriteLine(sb.ToString());
+							}						
+						}
+					}
 
 					SetFormState(DetailsFormState.ReadyState, CommonStrings.ExportGrid_Success);
 				}
@@ -327,71 +383,6 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 			{
 				SetFormState(DetailsFormState.ReadyState, CommonStrings.ExportGrid_Failure, true);
 				LogError(ex);
-			}
-		}
-
-		/// <summary>
-		/// Writes the errors grid to a CSV file: a header of the error and detail columns, then one
-		/// line per error detail.
-		/// </summary>
-		internal void ExportErrors(string fileName)
-		{
-			using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite))
-			using (StreamWriter sw = new StreamWriter(fs))
-			{
-				List<string> errorColumns = new List<string>();
-				List<string> errorDetailColumns = new List<string>();
-				// add header's
-				var sbHeader = new System.Text.StringBuilder();
-				for (int i = 0; i < workflowInfoDataSet.Errors.Columns.Count; i++)
-				{
-					var column = workflowInfoDataSet.Errors.Columns[i];
-					if (i == 0)
-						sbHeader.AppendFormat("{0}", column.ColumnName);
-					else
-						sbHeader.AppendFormat(",{0}", column.ColumnName);
-
-					errorColumns.Add(column.ColumnName);
-				}
-
-				for (int i = 0; i < workflowInfoDataSet.Error_Details.Columns.Count; i++)
-				{
-					var column = workflowInfoDataSet.Error_Details.Columns[i];
-					sbHeader.AppendFormat(",{0}", column.ColumnName);
-
-					errorDetailColumns.Add(column.ColumnName);
-				}
-
-				sw.WriteLine(sbHeader.ToString());
-
-				for (int i = 0; i < workflowInfoDataSet.Errors.Rows.Count; i++)
-				{
-					System.Data.DataRow row = workflowInfoDataSet.Errors.Rows[i];
-					var errorDetails = workflowInfoDataSet.Error_Details.Where(r => r.Sequence_Number == row["Sequence Number"].ToString()).ToList();
-
-					foreach (var detailRow in errorDetails)
-					{
-						// create a string builder
-						var sb = new System.Text.StringBuilder();
-
-						for (int j = 0; j < errorColumns.Count;j++ )
-						{
-							//add items of data table
-							if (j == 0)
-								sb.AppendFormat("\"{0}\"", row[errorColumns[j]]);
-							else
-								sb.AppendFormat(",\"{0}\"", row[errorColumns[j]]);
-						}
-
-						for (int k = 0; k < errorDetailColumns.Count; k++)
-						{
-							//add items of data table
-							sb.AppendFormat(",\"{0}\"", detailRow[errorDetailColumns[k]]);
-						}
-
-						sw.WriteLine(sb.ToString());
-					}						
-				}
 			}
 		}
 

@@ -363,8 +363,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
             Thread.CurrentThread.CurrentCulture = selectedCulture;
             Thread.CurrentThread.CurrentUICulture = selectedCulture;
             // Background processes run on pool threads, and ClientServiceProxy sets the string tables'
-            // culture from the calling thread's, so those threads take the chosen culture too.
-            CultureInfo.DefaultThreadCurrentCulture = selectedCulture;
+            // culture from the calling thread's UI culture, so those threads take the chosen UI culture too.
             CultureInfo.DefaultThreadCurrentUICulture = selectedCulture;
 
             var resources = new ComponentResourceManager(typeof(LoginForm));

@@ -57,24 +57,6 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
         }
 
         /// <summary>
-        /// The company of a company-file list entry: the open file's company for the entry of the
-        /// currently open file (path ""), else the entry's own.
-        /// </summary>
-        public static QbFileInfo CompanyFileOf(QbFileInfo entry, QbFileInfo openFile)
-        {
-            return entry.QbFilePath == string.Empty ? openFile : entry;
-        }
-
-        /// <summary>
-        /// The last-modified date passed to an extraction: the latest of the earlier submissions of
-        /// the company file, or none (default) when there is none.
-        /// </summary>
-        public static DateTime LastModifiedDate(IEnumerable<DataFile> dataFiles, string qbFilePath)
-        {
-            return dataFiles.Where(d => d.FilePathOnClient == qbFilePath).Select(d => d.LatestModifiedTransactionDateTime).DefaultIfEmpty().Max();
-        }
-
-        /// <summary>
         /// A workflow that ended in a failure or a termination gives its status text as the error.
         /// </summary>
         private static string ErrorOf(DataFile dataFile)
@@ -133,7 +115,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
                     return;
                 openFile = info.QbFileInfo;
             }
-            _qbFile = CompanyFileOf(entry, openFile);
+            _qbFile = entry.QbFilePath == string.Empty ? openFile : entry;
 
             lblMainStatus.Text = StatusMessageStrings.RetrievingPeriods;
             var periods = new PopulateAvailableReportingPeriodsDataBackgroundProcess { CompanyName = _qbFile.CompanyName };
@@ -165,7 +147,8 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
                 QbXMLVersion = info.QbProductInfo.MaxSupportedQBXMLVersion,
                 PeriodStartDate = period.StartDate,
                 PeriodEndDate = period.EndDate,
-                LastModifiedTransactionDate = LastModifiedDate(_dataFiles, _qbFile.QbFilePath)
+                // The latest of the earlier submissions of this company file, or none (default) for its first.
+                LastModifiedTransactionDate = _dataFiles.Where(d => d.FilePathOnClient == _qbFile.QbFilePath).Select(d => d.LatestModifiedTransactionDateTime).DefaultIfEmpty().Max()
             };
             if (!RunProcess(extract, StatusMessageStrings.ProcessingQuickBooksData))
                 return;

@@ -267,8 +267,7 @@ namespace Stubs.Server
         }
 
         /// <summary>
-        /// The client writes ModifiedTime as "MM/dd/yyyy HH:mm:ss" (QbRequest.ParseDateTimeFromModifiedTime;
-        /// earlier clients wrote hh, a 12-hour clock without AM/PM, which reads the same up to 12:59).
+        /// The client writes ModifiedTime as "MM/dd/yyyy HH:mm:ss" (QbRequest.ParseDateTimeFromModifiedTime).
         /// </summary>
         private static DateTime ParseModifiedTime(string text)
         {

@@ -54,10 +54,17 @@ namespace SOLRENEX.PELTALIN.Tests
         }
 
         [Fact]
-        public void ExtractionWritesTheFilesAndRecordsRatesAndBillEntries()
+        public void ExtractionWritesTheFilesAndRecordsRatesAndBillEntriesInAnyChosenLanguage()
         {
             var record = File.Exists(TestEnvironment.RecordFile) ? File.ReadAllLines(TestEnvironment.RecordFile).Length : 0;
-            var extract = Extract(Environment.GetEnvironmentVariable("QB_OPEN_COMPANY_FILE"));
+            ExtractQuickbooksDataBackgroundProcess extract;
+            using (var login = TestEnvironment.ShowLogin())
+            {
+                // QuickBooks' numbers are read alike whatever language the user chose.
+                TestEnvironment.ChooseLanguage(login, "es-ES");
+                extract = Extract(Environment.GetEnvironmentVariable("QB_OPEN_COMPANY_FILE"));
+                TestEnvironment.ChooseLanguage(login, "en-US");
+            }
             Assert.Null(extract.Exception);
 
             var output = ReadCsv(extract.OutputFile);
@@ -85,7 +92,7 @@ namespace SOLRENEX.PELTALIN.Tests
             Assert.Equal(new[] { "2026-11-18", "12", "480.00" }, new[] { received["PODate"], received["QuantityReceived"], received["TransactionAmount"] });
 
             var recorded = File.ReadAllLines(TestEnvironment.RecordFile).Skip(record).ToList();
-            Assert.Contains(recorded, l => l.Contains("RecordCurrencyValues") && l.Contains("fromCodes=USD|CAD"));
+            Assert.Contains(recorded, l => l.Contains("RecordCurrencyValues") && l.Contains("fromCodes=USD|CAD") && l.Contains("sellRates=1|0.715|"));
             Assert.Contains(recorded, l => l.Contains("RecordBillTypeEntries") && l.Contains("5361000"));
         }
 

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using SOLRENEX.PELTALIN.Client.Business.Common;
 using SOLRENEX.PELTALIN.Client.ClientTool;
@@ -19,7 +17,6 @@ namespace SOLRENEX.PELTALIN.Tests
                 var presenter = new LoginPresenter(form, new CredentialProvider());
                 form.Show();
                 Application.DoEvents();
-                var languages = TestEnvironment.Field<ComboBox>(form, "cmbbxLanguages");
                 var label = TestEnvironment.Field<Label>(form, "lblUsername");
                 string message;
 
@@ -31,8 +28,7 @@ namespace SOLRENEX.PELTALIN.Tests
                     new[] { "en-US", "User name:", "A password is required." }
                 })
                 {
-                    languages.SelectedItem = languages.Items.Cast<KeyValuePair<string, string>>().Single(l => l.Value == expected[0]);
-                    Application.DoEvents();
+                    TestEnvironment.ChooseLanguage(form, expected[0]);
                     Assert.Equal(expected[1], label.Text);
                     presenter.ValidatePassword("", out message);
                     Assert.Equal(expected[2], message);

@@ -10,6 +10,7 @@ using SOLRENEX.PELTALIN.Client.Business.PELTALIN.Services.DataFileInfo;
 using SOLRENEX.PELTALIN.Client.ClientTool;
 using StructureMap;
 using Xunit;
+using ReportingPeriod = SOLRENEX.PELTALIN.Client.Business.BL.ReportingPeriod;
 
 namespace SOLRENEX.PELTALIN.Tests
 {
@@ -21,81 +22,103 @@ namespace SOLRENEX.PELTALIN.Tests
             TestEnvironment.SignIn();
         }
 
-        /// <summary>Extracts November 2026 from the company file and submits it as the main window does; returns the new submission.</summary>
-        internal static DataFile Submit(string qbFile, DateTime lastModified = default(DateTime))
+        /// <summary>Opens the main window, as the program does after a sign-in, with the company file open in QuickBooks.</summary>
+        internal static MainForm ShowMainWindow(string companyFile)
         {
-            Environment.SetEnvironmentVariable("QB_OPEN_COMPANY_FILE", qbFile);
-            var before = ClientServiceProxy.GetDataFileInfo().Select(d => d.ID).ToList();
-            var info = new RetrieveInfoForOpenQbFileDataBackgroundProcess();
-            info.Start();
-            info.Join();
-            var extract = new ExtractQuickbooksDataBackgroundProcess
-            {
-                QbFile = qbFile,
-                PeriodStartDate = new DateTime(2026, 11, 1),
-                PeriodEndDate = new DateTime(2026, 11, 30),
-                LastModifiedTransactionDate = lastModified == default(DateTime) ? new DateTime(2026, 10, 31) : lastModified,
-                QbXMLVersion = info.QbProductInfo.MaxSupportedQBXMLVersion
-            };
-            extract.Start();
-            extract.Join();
-            var submit = new SubmitNewDataFileDataBackgroundProcess
-            {
-                OutputFile = extract.OutputFile,
-                InventoryFile = extract.InventoryOutputFile,
-                CommitmentFile = extract.CommitmentOutputFile,
-                PeriodStartDateTime = extract.PeriodStartDate,
-                PeriodEndDateTime = extract.PeriodEndDate,
-                CompanyName = info.QbFileInfo.CompanyName,
-                QbFile = qbFile,
-                QbXMLVersion = extract.QbXMLVersion
-            };
-            submit.Start();
-            submit.Join();
-            Assert.Null(submit.Exception);
-            return ClientServiceProxy.GetDataFileInfo().Single(d => !before.Contains(d.ID));
+            Environment.SetEnvironmentVariable("QB_OPEN_COMPANY_FILE", companyFile);
+            var main = new MainForm();
+            main.Show();
+            Assert.True(TestEnvironment.WaitFor(() => TestEnvironment.Field<ComboBox>(main, "cmbQbFiles").Items.Count > 1));
+            return main;
+        }
+
+        /// <summary>
+        /// Chooses the currently open company file and November 2026 in the main window's lists and
+        /// presses Submit; gives the new submission's row, made the current one.
+        /// </summary>
+        internal static DataGridViewRow Submit(MainForm main)
+        {
+            var grid = TestEnvironment.Field<DataGridView>(main, "dgSubmissions");
+            var before = grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataFile)r.Tag).ID).ToList();
+            TestEnvironment.Field<ComboBox>(main, "cmbQbFiles").SelectedIndex = 1;
+            var periods = TestEnvironment.Field<ComboBox>(main, "cmbPeriods");
+            periods.SelectedItem = periods.Items.Cast<ReportingPeriod>().Single(p => p.StartDate == new DateTime(2026, 11, 1));
+            TestEnvironment.Field<Button>(main, "btnSubmit").PerformClick();
+
+            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => !before.Contains(((DataFile)r.Tag).ID));
+            grid.CurrentCell = row.Cells[0];
+            return row;
+        }
+
+        /// <summary>
+        /// A submission pending the user's approval of its warnings: November is submitted once, then
+        /// October's INV-990 is changed today, so that the next submission finds it backposted.
+        /// </summary>
+        internal static DataFile PendingSubmission(MainForm main)
+        {
+            Submit(main);
+            var companyFile = Environment.GetEnvironmentVariable("QB_OPEN_COMPANY_FILE");
+            File.WriteAllText(companyFile, File.ReadAllText(companyFile).Replace("2026-11-20T09:15:00", DateTime.Today.ToString("yyyy-MM-dd") + "T00:00:00"));
+            var submission = (DataFile)Submit(main).Tag;
+            Assert.Equal(WorkflowStatus.PendingUserApprovalForValidationWarnings, submission.Workflow.Status);
+            return submission;
         }
 
         [Fact]
-        public void SubmissionUploadsTheFilesAndTheServerHoldsItPendingItsWarnings()
+        public void SubmittingFromTheMainWindowUploadsTheFilesAndListsTheValidatedSubmission()
         {
             var container = CloudStorageAccount.DevelopmentStorageAccount.CreateCloudBlobClient().GetContainerReference("datafiles");
             var blobs = container.Exists() ? container.ListBlobs(useFlatBlobListing: true).Count() : 0;
+            var companyFile = ExtractionTests.SampleCompanyFile();
 
-            var submission = Submit(ExtractionTests.SampleCompanyFile());
+            using (var main = ShowMainWindow(companyFile))
+            {
+                var row = Submit(main);
 
-            Assert.Equal(blobs + 4, container.ListBlobs(useFlatBlobListing: true).Count());
-            Assert.Equal(WorkflowStatus.PendingUserApprovalForValidationWarnings, submission.Workflow.Status);
-            Assert.Equal(new DateTime(2026, 11, 1), submission.ReportingPeriod.StartDateTime);
-            Assert.NotNull(submission.ValidationReportUri);
+                Assert.Equal(blobs + 4, container.ListBlobs(useFlatBlobListing: true).Count());
+                // The server's record of it, as the main window lists it.
+                var submission = (DataFile)row.Tag;
+                Assert.Equal(companyFile, submission.FilePathOnClient);
+                Assert.Equal(new DateTime(2026, 11, 1), submission.ReportingPeriod.StartDateTime);
+                Assert.Equal(WorkflowStatus.CompletedSuccessWithCommit, submission.Workflow.Status);
+                Assert.Equal(Path.GetFileNameWithoutExtension(companyFile), row.Cells[0].Value);
+                Assert.Equal(new ReportingPeriod { StartDate = new DateTime(2026, 11, 1), EndDate = new DateTime(2026, 11, 30) }.DisplayText, row.Cells[1].Value);
+            }
         }
 
         [Fact]
         public void DetailsWindowShowsThePendingWarningsAndExportsOneLineADetail()
         {
-            var submission = Submit(ExtractionTests.SampleCompanyFile());
-            var ensure = new EnsureValidationFileExistsLocallyDataBackgroundProcess { ValidationUrl = submission.ValidationReportUri.AbsoluteUri };
-            ensure.Start();
-            ensure.Join();
-            Assert.True(ensure.FileExists);
-
-            using (var details = new DetailsForm { DataFile = submission })
+            var companyFile = ExtractionTests.SampleCompanyFile();
+            string period = null, firstError = null;
+            bool canContinue = false, canCancel = false;
+            using (var main = ShowMainWindow(companyFile))
             {
-                details.Show();
-                Application.DoEvents();
-                Assert.Equal(new DateTime(2026, 11, 1).ToShortDateString() + " - " + new DateTime(2026, 11, 30).ToShortDateString(), TestEnvironment.Field<TextBox>(details, "txtReportingPeriod").Text);
-                Assert.True(TestEnvironment.Field<Button>(details, "btnSubmitWithWarnings").Enabled);
-                Assert.True(TestEnvironment.Field<Button>(details, "btnCancelUpload").Enabled);
-                var grid = TestEnvironment.Field<DataGridView>(details, "dgErrors");
-                Assert.Equal("Backposted transaction", grid.Rows[0].Cells["errorNameDataGridViewTextBoxColumn"].Value);
-
-                var export = Path.GetTempFileName();
-                details.ExportErrors(export);
-                var lines = File.ReadAllLines(export);
-                Assert.Equal("Sequence Number,Trans #,Type,Date,Num,Name,Memo,Account,Class,Amount,Sequence Number,Error Code,Error Type,Error Name,Error Description", lines[0]);
-                Assert.Equal(3, lines.Length);
-                Assert.All(lines.Skip(1), l => Assert.Contains("\"07\",\"Warning\",\"Backposted transaction\"", l));
+                PendingSubmission(main);
+                var failure = TestEnvironment.WhenShown(f => f is DetailsForm, details =>
+                {
+                    period = TestEnvironment.Field<TextBox>(details, "txtReportingPeriod").Text;
+                    canContinue = TestEnvironment.Field<Button>(details, "btnSubmitWithWarnings").Enabled;
+                    canCancel = TestEnvironment.Field<Button>(details, "btnCancelUpload").Enabled;
+                    firstError = (string)TestEnvironment.Field<DataGridView>(details, "dgErrors").Rows[0].Cells["errorNameDataGridViewTextBoxColumn"].Value;
+                    // The save dialog proposes its file in the program's folder; it is accepted as proposed.
+                    TestEnvironment.WhenShown(f => f.AcceptButton != null && f.GetType().Name == "DialogForm", dialog => dialog.AcceptButton.PerformClick());
+                    TestEnvironment.Field<Button>(details, "btnExportGrid").PerformClick();
+                    details.Close();
+                });
+                TestEnvironment.Field<Button>(main, "btnDetails").PerformClick();
+                Assert.Null(failure());
             }
+
+            Assert.Equal(new DateTime(2026, 11, 1).ToShortDateString() + " - " + new DateTime(2026, 11, 30).ToShortDateString(), period);
+            Assert.True(canContinue && canCancel);
+            Assert.Equal("Backposted transaction", firstError);
+            var folder = ObjectFactory.GetInstance<IFileStorageLocater>().GetFolderPath();
+            var export = Directory.GetFiles(folder, Path.GetFileNameWithoutExtension(companyFile) + "_*_SubmissionErrorsAndWarnings*").Single();
+            var lines = File.ReadAllLines(export);
+            Assert.Equal("Sequence Number,Trans #,Type,Date,Num,Name,Memo,Account,Class,Amount,Sequence Number,Error Code,Error Type,Error Name,Error Description", lines[0]);
+            Assert.Equal(3, lines.Length);
+            Assert.All(lines.Skip(1), l => Assert.Contains("\"07\",\"Warning\",\"Backposted transaction\"", l));
         }
 
         [Fact]
@@ -134,13 +157,21 @@ namespace SOLRENEX.PELTALIN.Tests
         [InlineData(WorkFlowInstruction.CancelProcess, WorkflowStatus.CompletedFailureUserRejectedValidationWarnings)]
         public void EachInstructionMovesAPendingSubmissionToItsStatus(WorkFlowInstruction instruction, WorkflowStatus status)
         {
-            var submission = Submit(ExtractionTests.SampleCompanyFile());
-            var process = new WorkflowCommunicationDataBackgroundProcess { DataFileId = submission.Workflow.WorkflowId, Instruction = instruction, WorkflowCorrelationToken = submission.Workflow.CorrelationToken };
-            process.Start();
-            process.Join();
+            using (var main = ShowMainWindow(ExtractionTests.SampleCompanyFile()))
+            {
+                var submission = PendingSubmission(main);
+                var process = new WorkflowCommunicationDataBackgroundProcess { DataFileId = submission.Workflow.WorkflowId, Instruction = instruction, WorkflowCorrelationToken = submission.Workflow.CorrelationToken };
+                process.Start();
+                process.Join();
 
-            Assert.Null(process.Exception);
-            Assert.True(TestEnvironment.WaitFor(() => ClientServiceProxy.GetDataFileInfo().Single(d => d.ID == submission.ID).Workflow.Status == status, 10));
+                Assert.Null(process.Exception);
+                var grid = TestEnvironment.Field<DataGridView>(main, "dgSubmissions");
+                Assert.True(TestEnvironment.WaitFor(() =>
+                {
+                    TestEnvironment.Field<Button>(main, "btnRefresh").PerformClick();
+                    return grid.Rows.Cast<DataGridViewRow>().Select(r => (DataFile)r.Tag).Single(d => d.ID == submission.ID).Workflow.Status == status;
+                }, 10));
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -42,6 +43,35 @@ namespace SOLRENEX.PELTALIN.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>Chooses a language (culture name) in the login window's list, as a user does.</summary>
+        public static void ChooseLanguage(LoginForm form, string culture)
+        {
+            var languages = Field<ComboBox>(form, "cmbbxLanguages");
+            languages.SelectedItem = languages.Items.Cast<KeyValuePair<string, string>>().Single(l => l.Value == culture);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Runs the action on the UI thread once an open form matches, e.g. a dialog that a pressed
+        /// button shows modally. A failure in the action is handed back by the returned function.
+        /// </summary>
+        public static Func<Exception> WhenShown(Func<Form, bool> match, Action<Form> action)
+        {
+            Exception failure = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && match(f));
+                if (form == null)
+                    return;
+                timer.Dispose();
+                try { action(form); }
+                catch (Exception ex) { failure = ex; form.Close(); }
+            };
+            timer.Start();
+            return () => failure;
         }
 
         public static T Field<T>(object owner, string name)
