@@ -37,9 +37,10 @@ namespace SOLRENEX.PELTALIN.Client.Business
             DataSet ds = new DataSet();
             string xml = element.ToString();
             // ReadXml infers the schema from the element's children, so only the first inferred
-            // table is returned; other inferred tables are dropped.
+            // table is returned; other inferred tables are dropped, and with none inferred the
+            // table is empty.
             ds.ReadXml(new System.IO.StringReader(xml));
-            return ds.Tables[0];
+            return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
         }
         public static DataTable ToDataTable(this System.Collections.Generic.IEnumerable<XElement> elements)
         {
@@ -61,13 +62,13 @@ namespace SOLRENEX.PELTALIN.Client.Business
         /// Copies the given rows to a new datatable
         /// </summary>
         public static TTable CopyToDataTable<TRow, TTable>(this System.Collections.Generic.IEnumerable<TRow> rows)
-            where TRow : DataRow, new()
+            where TRow : DataRow
             where TTable : DataTable, new()
         {
             TTable newDataTable = new TTable();
             foreach (var row in rows)
             {
-                TRow newDataRow = new TRow();
+                var newDataRow = newDataTable.NewRow();
                 // The values are copied into a fresh array so the new row shares no array with the
                 // source row.
                 var itemArray = new object[row.ItemArray.Length];

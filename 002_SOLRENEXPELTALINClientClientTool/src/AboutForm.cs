@@ -66,7 +66,9 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
             // UpdateLocale set.
             _compression = OutputWriter.UseFileCompression ? StatusMessageStrings.Enabled : StatusMessageStrings.Disabled;
             _logging = EnvironmentStorageLogger.LoggingEnabled ? StatusMessageStrings.Enabled : StatusMessageStrings.Disabled;
+#if DEBUG
             _debugMode = true;
+#endif
 
             bool testClient;
             if (bool.TryParse(ConfigurationManager.AppSettings["IsTestClient"], out testClient) && testClient)
@@ -142,7 +144,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
         private void UpdateLocale()
         {
             var culture = Thread.CurrentThread.CurrentUICulture;
-            var resources = new ComponentResourceManager(typeof(MainForm));
+            var resources = new ComponentResourceManager(typeof(AboutForm));
             foreach (Control c in this.Controls)
             {
                 // Resources are matched by each control's Name, so renaming a control in the

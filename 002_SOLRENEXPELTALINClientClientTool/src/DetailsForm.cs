@@ -189,6 +189,9 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 							SetFormState(DetailsFormState.ReadyState, StatusMessageStrings.WorkflowContinuation);
 							lblStatus.Text = StatusMessageStrings.WorkflowContinuation;
 						}
+						// Only a completed continuation or cancellation closes the form; after a
+						// failure it stays open for another try.
+						Close();
 					}));
 				}
 				else
@@ -211,13 +214,6 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 					SetFormState(DetailsFormState.AllowSubmission, message, true);
 				}));
 			}
-			finally
-			{
-				Invoke((MethodInvoker)(() =>
-				{
-					Close();
-				}));
-			}
 		}
 
 		/// <summary>
@@ -232,6 +228,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 			{
 				Form form = new Form {TopMost = true};
 				var result = MessageBox.Show(form, StatusMessageStrings.ConfirmSubmissionWithWarnings_Description, StatusMessageStrings.ConfirmSubmissionWithWarnings_Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				form.Dispose();
 
 				if (result == DialogResult.Yes)
 				{
@@ -270,6 +267,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 			{
 				Form form = new Form { TopMost = true };
 				var result = MessageBox.Show(form, StatusMessageStrings.ConfirmUploadCancel_Description, StatusMessageStrings.ConfirmUploadCancel_Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				form.Dispose();
 
 				if (result == DialogResult.Yes)
 				{
@@ -360,15 +358,15 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 								{
 									//add items of data table
 									if (j == 0)
-										sb.AppendFormat("\"{0}\"", row[errorColumns[j]]);
+										sb.AppendFormat("\"{0}\"", row[errorColumns[j]].ToString().Replace("\"", "\"\""));
 									else
-										sb.AppendFormat(",\"{0}\"", row[errorColumns[j]]);
+										sb.AppendFormat(",\"{0}\"", row[errorColumns[j]].ToString().Replace("\"", "\"\""));
 								}
 
 								for (int k = 0; k < errorDetailColumns.Count; k++)
 								{
 									//add items of data table
-									sb.AppendFormat(",\"{0}\"", detailRow[errorDetailColumns[k]]);
+									sb.AppendFormat(",\"{0}\"", detailRow[errorDetailColumns[k]].ToString().Replace("\"", "\"\""));
 								}
 
 								sw.WriteLine(sb.ToString());
@@ -393,7 +391,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 		{
 			CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
 
-			var resources = new ComponentResourceManager(typeof(MainForm));
+			var resources = new ComponentResourceManager(typeof(DetailsForm));
 			foreach (System.Windows.Forms.Control control in this.Controls)
 			{
 				resources.ApplyResources(control, control.Name, uiCulture);

@@ -115,8 +115,8 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
             // check that message is send from the menu item
             if (m.Msg == WM_SYSCOMMAND && (int)m.WParam == SYSMENU_ABOUT_SITE_ID)
             {
-                var aboutForm = new AboutForm();
-                aboutForm.ShowDialog(this);
+                using (var aboutForm = new AboutForm())
+                    aboutForm.ShowDialog(this);
             }
             else if (m.Msg == WM_SYSCOMMAND && (int)m.WParam == SYSMENU_LAUNCH_HELP_SITE_ID)
             {
@@ -191,8 +191,9 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
                 {
                     try
                     {
-                        ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem");
-                        foreach (var os in searcher.Get())
+                        using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem"))
+                        using (var results = searcher.Get())
+                        foreach (var os in results)
                         {
                             osName = os["Caption"].ToString();
                             // Only the first Win32_OperatingSystem instance is used.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using SOLRENEX.PELTALIN.Client.Business;
@@ -53,16 +54,32 @@ namespace SOLRENEX.PELTALIN.Tests
             Assert.Equal("13.0", info.QbProductInfo.MaxSupportedQBXMLVersion);
         }
 
+        /// <summary>Runs the action on a machine whose numbers have decimal commas.</summary>
+        internal static T OnACommaMachine<T>(Func<T> action)
+        {
+            var machine = CultureInfo.DefaultThreadCurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try { return action(); }
+            finally { CultureInfo.DefaultThreadCurrentCulture = machine; }
+        }
+
         [Fact]
         public void ExtractionWritesTheFilesAndRecordsRatesAndBillEntriesInAnyChosenLanguage()
         {
             var record = File.Exists(TestEnvironment.RecordFile) ? File.ReadAllLines(TestEnvironment.RecordFile).Length : 0;
+            // Six currencies, and a transfer with two lines of the same item and quantity.
+            var companyFile = Environment.GetEnvironmentVariable("QB_OPEN_COMPANY_FILE");
+            var currency = "<CurrencyRet><ListID>8000002{0}-1700000000</ListID><Name>{1}</Name><IsActive>true</IsActive><CurrencyCode>{1}</CurrencyCode><ExchangeRate>{2}</ExchangeRate><AsOfDate>2026-11-30</AsOfDate></CurrencyRet>";
+            var currencies = string.Concat(new[] { "EUR|0.93", "GBP|0.79", "MXN|18.2", "JPY|151" }.Select((c, i) => string.Format(currency, i + 2, c.Split('|')[0], c.Split('|')[1])));
+            var transferLine = "<TransferInventoryLineRet><TxnLineID>2B8-L1</TxnLineID><ItemRef><ListID>80000030-1700000000</ListID><FullName>Trail Boots</FullName></ItemRef><QuantityTransferred>5</QuantityTransferred></TransferInventoryLineRet>";
+            File.WriteAllText(companyFile, File.ReadAllText(companyFile).Replace("<ExchangeRate>0.715</ExchangeRate><AsOfDate>2026-11-30</AsOfDate></CurrencyRet>", "<ExchangeRate>0.715</ExchangeRate><AsOfDate>2026-11-30</AsOfDate></CurrencyRet>" + currencies)
+                .Replace(transferLine, transferLine + transferLine.Replace("2B8-L1", "2B8-L2")));
             ExtractQuickbooksDataBackgroundProcess extract;
             using (var login = TestEnvironment.ShowLogin())
             {
-                // QuickBooks' numbers are read alike whatever language the user chose.
+                // QuickBooks' numbers are read alike whatever language the user chose, on any machine.
                 TestEnvironment.ChooseLanguage(login, "es-ES");
-                extract = Extract(Environment.GetEnvironmentVariable("QB_OPEN_COMPANY_FILE"));
+                extract = OnACommaMachine(() => Extract(companyFile));
                 TestEnvironment.ChooseLanguage(login, "en-US");
             }
             Assert.Null(extract.Exception);
@@ -82,32 +99,54 @@ namespace SOLRENEX.PELTALIN.Tests
             Assert.All(boots, r => Assert.Equal("Main Warehouse", r["InventorySite"]));
             Assert.All(boots, r => Assert.Equal("JD", r["Rep"]));
             Assert.Contains("Store Number", boots[0]["CustomFields"]);
+            Assert.Equal(new[] { "Main Warehouse", "Ottawa Store" }, inventory.Where(r => r["TxnType"] == "Inventory Transfer").Select(r => r["InventorySite"]));
+            Assert.Equal(new[] { "2B8-L1", "2B8-L1", "2B8-L2", "2B8-L2" }, extract.DataSet.TxnDetailLineItem.Where(r => (string)r["TxnID"] == "2B8-1764330000").Select(r => (string)r["TxnLineID"]));
 
             var commitments = ReadCsv(extract.CommitmentOutputFile);
             var ordered = commitments.Single(r => r["PONumber"] == "PO-3001" && r["Item"] == "Trail Boots");
-            Assert.Equal(new[] { "20", "12", "8", "Retail:101", "USD" }, new[] { ordered["Quantity"], ordered["QuantityReceived"], ordered["QuantityBackOrdered"], ordered["Class"], ordered["TransactionCurrency"] });
+            Assert.Equal(new[] { "20", "12", "8", "Retail:101", "320.00", "USD" }, new[] { ordered["Quantity"], ordered["QuantityReceived"], ordered["QuantityBackOrdered"], ordered["Class"], ordered["TransactionAmount"], ordered["TransactionCurrency"] });
             Assert.Equal(2, commitments.Count(r => r["PONumber"] == "PO-3002"));
             Assert.DoesNotContain(commitments, r => r["PONumber"] == "PO-3003");
             var received = commitments.Single(r => r["IRDate"] != "");
             Assert.Equal(new[] { "2026-11-18", "12", "480.00" }, new[] { received["PODate"], received["QuantityReceived"], received["TransactionAmount"] });
 
             var recorded = File.ReadAllLines(TestEnvironment.RecordFile).Skip(record).ToList();
-            Assert.Contains(recorded, l => l.Contains("RecordCurrencyValues") && l.Contains("fromCodes=USD|CAD") && l.Contains("sellRates=1|0.715|"));
+            Assert.Contains(recorded, l => l.Contains("RecordCurrencyValues") && l.Contains("fromCodes=USD|CAD|EUR|GBP|MXN|JPY") && l.Contains("sellRates=1|0.715|0.93|0.79|18.2|151"));
             Assert.Contains(recorded, l => l.Contains("RecordBillTypeEntries") && l.Contains("5361000"));
         }
 
         [Fact]
-        public void AccountsBelowTheAllowedSublevelRollUpOutsideEnterprise()
+        public void AccountsBelowTheAllowedSublevelRollUpOutsideEnterpriseAndAccountsWithoutANumberAreFoundByName()
         {
+            // Two top-level accounts without a number, which the reports name by their names alone.
             var pro = SampleCompanyFile("QuickBooks Desktop Pro");
+            File.WriteAllText(pro, File.ReadAllText(pro).Replace("<AccountNumber>1200</AccountNumber>", "").Replace("<AccountNumber>2000</AccountNumber>", "")
+                .Replace("1200 · Accounts Receivable", "Accounts Receivable").Replace("2000 · Accounts Payable", "Accounts Payable"));
             Environment.SetEnvironmentVariable("QB_OPEN_COMPANY_FILE", pro);
             var output = Extract(pro).DataSet.Output;
 
             var online = output.First(r => r.AccountNumber == "4200110");
             Assert.Equal("4200", online.RollupAccountNumber);
             Assert.Equal("1", online.RollupSublevel);
-            var top = output.First(r => r.AccountNumber == "1200");
-            Assert.Equal("1200", top.RollupAccountNumber);
+            var top = output.First(r => r.AccountNumber == "6000");
+            Assert.Equal("6000", top.RollupAccountNumber);
+            Assert.Equal("AccountsReceivable", output.First(r => r.AccountNumber == "Accounts Receivable").AccountType);
+            Assert.Equal("AccountsPayable", output.First(r => r.AccountNumber == "Accounts Payable").AccountType);
+        }
+
+        [Fact]
+        public void BeforeQbXml13OnlyTheTransactionFileIsWrittenOnAnyMachine()
+        {
+            var file = SampleCompanyFile();
+            File.WriteAllText(file, File.ReadAllText(file).Replace("<SupportedQBXMLVersion>13.0</SupportedQBXMLVersion>", ""));
+            Environment.SetEnvironmentVariable("QB_OPEN_COMPANY_FILE", file);
+            var extract = OnACommaMachine(() => Extract(file));
+
+            Assert.Null(extract.Exception);
+            Assert.Equal("12.0", extract.QbXMLVersion);
+            Assert.NotNull(extract.OutputFile);
+            Assert.Null(extract.InventoryOutputFile);
+            Assert.Null(extract.CommitmentOutputFile);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -8,6 +9,7 @@ using SOLRENEX.PELTALIN.Client.Business.Common;
 using SOLRENEX.PELTALIN.Client.Business.DataSets;
 using SOLRENEX.PELTALIN.Client.Business.PELTALIN.Services.DataFileInfo;
 using SOLRENEX.PELTALIN.Client.ClientTool;
+using SOLRENEX.PELTALIN.Resources;
 using StructureMap;
 using Xunit;
 using ReportingPeriod = SOLRENEX.PELTALIN.Client.Business.BL.ReportingPeriod;
@@ -91,7 +93,7 @@ namespace SOLRENEX.PELTALIN.Tests
         {
             var companyFile = ExtractionTests.SampleCompanyFile();
             string period = null, firstError = null;
-            bool canContinue = false, canCancel = false;
+            bool canContinue = false, canCancel = false, canRetry = false;
             using (var main = ShowMainWindow(companyFile))
             {
                 PendingSubmission(main);
@@ -104,6 +106,18 @@ namespace SOLRENEX.PELTALIN.Tests
                     // The save dialog proposes its file in the program's folder; it is accepted as proposed.
                     TestEnvironment.WhenShown(f => f.AcceptButton != null && f.GetType().Name == "DialogForm", dialog => dialog.AcceptButton.PerformClick());
                     TestEnvironment.Field<Button>(details, "btnExportGrid").PerformClick();
+
+                    // A continuation that can't reach the server leaves the window open for another try.
+                    var closed = false;
+                    details.FormClosing += (sender, e) => closed |= !e.Cancel;
+                    using (TestEnvironment.Settings("Workflow", DeadWorkflowAddress))
+                    {
+                        TestEnvironment.WhenShown(f => f.GetType().Name == "MessageBoxForm", box => box.Controls.OfType<Button>().Single(b => b.Text == "Yes").PerformClick());
+                        TestEnvironment.Field<Button>(details, "btnSubmitWithWarnings").PerformClick();
+                        Assert.True(TestEnvironment.WaitFor(() => TestEnvironment.Field<Label>(details, "lblStatus").ForeColor == System.Drawing.Color.Red));
+                        TestEnvironment.WaitFor(() => closed, 2);
+                    }
+                    canRetry = !closed && TestEnvironment.Field<Button>(details, "btnSubmitWithWarnings").Enabled;
                     details.Close();
                 });
                 TestEnvironment.Field<Button>(main, "btnDetails").PerformClick();
@@ -112,6 +126,7 @@ namespace SOLRENEX.PELTALIN.Tests
 
             Assert.Equal(new DateTime(2026, 11, 1).ToShortDateString() + " - " + new DateTime(2026, 11, 30).ToShortDateString(), period);
             Assert.True(canContinue && canCancel);
+            Assert.True(canRetry);
             Assert.Equal("Backposted transaction", firstError);
             var folder = ObjectFactory.GetInstance<IFileStorageLocater>().GetFolderPath();
             var export = Directory.GetFiles(folder, Path.GetFileNameWithoutExtension(companyFile) + "_*_SubmissionErrorsAndWarnings*").Single();
@@ -150,6 +165,25 @@ namespace SOLRENEX.PELTALIN.Tests
             Assert.EndsWith(DateTime.Now.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture) + " month. ", fx.Error_Description);
             var summary = data.Error_Detail_Summary.Single();
             Assert.Equal(new[] { 2, 1, 2 }, new[] { (int)summary["ErrorCount"], (int)summary["WarningCount"], (int)summary["TotalCount"] });
+        }
+
+        /// <summary>A workflow address where no server listens.</summary>
+        private const string DeadWorkflowAddress = "http://127.0.0.1:1/Workflow";
+
+        [Fact]
+        public void AFailedWorkflowUpdateEndsWithItsFailure()
+        {
+            var statuses = new List<string>();
+            var process = new WorkflowCommunicationDataBackgroundProcess { DataFileId = 1, Instruction = WorkFlowInstruction.ContinueProcessToNextOperation, WorkflowCorrelationToken = "token" };
+            process.StatusUpdate += (message, showProgress, done) => statuses.Add(message);
+            using (TestEnvironment.Settings("Workflow", DeadWorkflowAddress))
+            {
+                process.Start();
+                process.Join();
+            }
+
+            Assert.NotNull(process.Exception);
+            Assert.Equal(CommonStrings.WorkflowCommunicationDataBackgroundProcess_Failure, statuses.Last());
         }
 
         [Theory]

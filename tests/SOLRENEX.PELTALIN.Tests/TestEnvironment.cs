@@ -92,8 +92,9 @@ namespace SOLRENEX.PELTALIN.Tests
         }
 
         /// <summary>
-        /// Changes settings of the test's .config (key, value, key, value, ...) until disposed. Mono
-        /// reloads no changed section, so its cached configuration is dropped as well.
+        /// Changes settings of the test's .config (key, value, key, value, ...; an endpoint's name
+        /// takes its address) until disposed. Mono reloads no changed section, so its cached
+        /// configuration is dropped as well.
         /// </summary>
         public static IDisposable Settings(params string[] settings)
         {
@@ -101,7 +102,10 @@ namespace SOLRENEX.PELTALIN.Tests
             var original = File.ReadAllText(path);
             var config = XDocument.Load(path);
             for (int i = 0; i < settings.Length; i += 2)
-                config.Descendants("add").Single(a => (string)a.Attribute("key") == settings[i]).SetAttributeValue("value", settings[i + 1]);
+            {
+                var setting = config.Descendants().Single(e => (string)e.Attribute(e.Name == "endpoint" ? "name" : "key") == settings[i]);
+                setting.SetAttributeValue(setting.Name == "endpoint" ? "address" : "value", settings[i + 1]);
+            }
             config.Save(path);
             Reload();
             return new Restore(() => { File.WriteAllText(path, original); Reload(); });

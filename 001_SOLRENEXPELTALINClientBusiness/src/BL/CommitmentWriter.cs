@@ -186,7 +186,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             }
             catch(System.Exception e)
             {
+                // A failed row fails the whole file, so a partial file is never taken for complete.
                 EnvironmentStorageLogger.Instance.Info(string.Format("Error in WriteItemRow - writeoutput method call. Error description {0}", e.Message));
+                throw;
             }
         }
 

@@ -174,7 +174,10 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 }
             }
             catch
-            {}
+            {
+                // A failed row fails the whole file, so a partial file is never taken for complete.
+                throw;
+            }
         }
 
         /// <summary>

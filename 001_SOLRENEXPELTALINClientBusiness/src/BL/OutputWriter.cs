@@ -166,8 +166,8 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
         }
 
         /// <summary>
-        /// Exceptions are swallowed, so a failure partway leaves a file with only the rows written
-        /// so far and no error for the caller.
+        /// A failure partway is thrown on, so a file with only the rows written so far is never
+        /// taken for complete.
         /// </summary>
         public static void WriteItemRow(OutputWriter writer, QBDataSet.OutputDataTable outputTable)
         {
@@ -178,7 +178,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 foreach (QBDataSet.OutputRow row in outputTable.Rows)
                     writer.WriteOutput(new OutputLine(row));
             }
-            catch { }
+            catch { throw; }
         }
 
         /// <summary>

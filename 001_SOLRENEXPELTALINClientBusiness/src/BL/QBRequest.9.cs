@@ -59,7 +59,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 // An amount that does not parse as a decimal is not skipped here. It goes on to
                 // the account lookup, and it fails later only if an exchange rate forces
                 // decimal.Parse.
-                if (Decimal.TryParse(r.Amount, out amount))
+                if (Decimal.TryParse(r.Amount, NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
                 {
                     if (amount == 0)
                     {
@@ -129,8 +129,8 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 // conversion. A value such as "1.00" is still divided.
                 if (!string.IsNullOrEmpty(r.ExchangeRate) && r.ExchangeRate != "1" && r.ExchangeRate != "0")
                 {
-                    var er = decimal.Parse(r.ExchangeRate);
-                    var am = decimal.Parse(r.Amount);
+                    var er = decimal.Parse(r.ExchangeRate, CultureInfo.InvariantCulture);
+                    var am = decimal.Parse(r.Amount, CultureInfo.InvariantCulture);
                     // The amount is converted by dividing by the rate. For example, 100 at rate
                     // 1.25 gives 80.
                     var foreignRev = am / er;
@@ -140,9 +140,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     {
                         foreignRev = 0;
                     }
-                    // Math.Round on a decimal rounds half to even, so 0.125 becomes 0.12. The
-                    // string is formatted with the current culture.
-                    txn1Amount = string.Format("{0}",Math.Round(foreignRev,2));
+                    // Math.Round on a decimal rounds half to even, so 0.125 becomes 0.12. Like
+                    // QuickBooks' own numbers, the string has a decimal point on any machine.
+                    txn1Amount = string.Format(CultureInfo.InvariantCulture, "{0}",Math.Round(foreignRev,2));
                 }
 
                 _dataSet.Output.AddOutputRow(r.CompanyName, date, classNumber, r.Memo,
@@ -187,9 +187,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
 
             DoRequest();
 
-            // Only responses whose requestID is "1" are read.
+            // Only the response to this query is read.
             var q = from txn in _responseElement.Descendants().Elements("TransactionQueryRs").Elements("TransactionRet")
-                       where txn.Parent.Attribute("requestID").SafeValue() == "1"
+                       where txn.Parent.Attribute("requestID").SafeValue() == txnQuery.RequestId
                        select new
                        {
                            Currency = txn.Element("CurrencyRef")?.SafeChildValue("FullName")
@@ -239,7 +239,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 }
 
                 decimal amount;
-                if (Decimal.TryParse(r.Amount, out amount))
+                if (Decimal.TryParse(r.Amount, NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
                 {
                     if (amount == 0)
                     {
@@ -280,14 +280,14 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 var rAmount = r.Amount;
                 if (!string.IsNullOrEmpty(r.ExchangeRate) && r.ExchangeRate != "1" && r.ExchangeRate != "0")
                 {
-                    var er = decimal.Parse(r.ExchangeRate);
-                    var am = decimal.Parse(r.Amount);
+                    var er = decimal.Parse(r.ExchangeRate, CultureInfo.InvariantCulture);
+                    var am = decimal.Parse(r.Amount, CultureInfo.InvariantCulture);
                     var foreignRev = am / er;
                     if (Math.Abs(foreignRev) < 0.001m)
                     {
                         foreignRev = 0;
                     }
-                    rAmount = string.Format("{0}", Math.Round(foreignRev, 2));
+                    rAmount = string.Format(CultureInfo.InvariantCulture, "{0}", Math.Round(foreignRev, 2));
                 }
                 // The true flag marks the row as backposted. The transaction pass passes false.
                 var outputRow = _dataSet.Output.AddOutputRow(r.CompanyName, date, classNumber, r.Memo,

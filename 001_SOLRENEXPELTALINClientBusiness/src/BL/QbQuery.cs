@@ -65,9 +65,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
 		/// </summary>
 		internal XElement AddQuery()
 		{
-			// OpenPODetailByJobRq has no request element of its own; it is sent as a general
-			// detail report with report type OpenPOsByJob.
-			if (this._queryType.Equals(QBXmlQueryType.OpenPODetailByJobRq))
+			// OpenPOHeaderRq and OpenPODetailByJobRq have no request element of their own; they are
+			// sent as general detail reports with report type OpenPOs or OpenPOsByJob.
+			if (this._queryType.Equals(QBXmlQueryType.OpenPODetailByJobRq) || this._queryType.Equals(QBXmlQueryType.OpenPOHeaderRq))
 			{
 				_queryElement = new XElement("GeneralDetailReportQueryRq", new XAttribute("requestID", this.RequestId));
 			}

@@ -2,6 +2,7 @@ using SOLRENEX.PELTALIN.Client.Business.DataSets;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using SOLRENEX.PELTALIN.Client.Business.Common;
@@ -135,8 +136,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                         for (var i = 1; i <= 2; i++)
                         {
                             var txnJoinID = string.Format("{0}-{1}", lineItem.Element("TxnID").SafeValue(), lineItem.Element("ItemRef")?.SafeChildValue("FullName"));
-                            txnJoinIds.Add(txnJoinID);
-                            var index = txnJoinIds.Count(t => t == txnJoinID);
                             var lineItemRow = _dataSet.Tables[_dataSet.TxnDetailLineItem.TableName].NewRow();
                             lineItemRow["TxnID"] =
                                 lineItem.Element("TxnID").SafeValue();
@@ -164,10 +163,12 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                             lineItemRow["InventorySite"] = blnFromInventorySiteRef ? fromInventorySite : toInventorySite;
                             blnFromInventorySiteRef = !blnFromInventorySiteRef;
                             lineItemRow["PONumber"] = lineItem.Element("RefNumber").SafeValue();
-                            // The key is TxnID-item-Q-quantity or TxnID-item-Qquantity. It carries
-                            // no count, so two lines with the same item and quantity in one
-                            // transfer share a key, and only the first is kept.
-                            lineItemRow["TxnJoinID"] = $"{txnJoinID}-{txnJoinId}";
+                            // The key is TxnID-item-Q-quantity or TxnID-item-Qquantity, then the
+                            // count of that key so far, so two lines with the same item and
+                            // quantity in one transfer get keys ending -1 and -2.
+                            txnJoinIds.Add($"{txnJoinID}-{txnJoinId}");
+                            var index = txnJoinIds.Count(t => t == $"{txnJoinID}-{txnJoinId}");
+                            lineItemRow["TxnJoinID"] = $"{txnJoinID}-{txnJoinId}-{index}";
 
                             var total = _dataSet.TxnDetailLineItem.AsEnumerable().Count(il => il.TxnJoinID == (lineItemRow["TxnJoinID"]?.ToString() ?? ""));
                             if (total == 0)
@@ -302,7 +303,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                     // missing Quantity is read as 1 and a missing ReceivedQuantity
                                     // as 0, so a line without quantities counts as open, one unit,
                                     // nothing received.
-                                    if (Decimal.Parse(quantity) > Decimal.Parse(quantityReceived))
+                                    if (Decimal.Parse(quantity, CultureInfo.InvariantCulture) > Decimal.Parse(quantityReceived, CultureInfo.InvariantCulture))
                                     {
                                         DataRow dr = _dataSet.PurchaseOrderDetails.NewRow();
                                         dr["TxnID"] = txnID;
@@ -330,7 +331,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                         // Amount 500.00, Rate 10.00, ReceivedQuantity 20 gives
                                         // 500.00 - 200.00 = 300.00. A missing Amount or Rate is
                                         // read as 0.00.
-                                        dr["CommitmentAmount"] = (Decimal.Parse(amount) - (Decimal.Parse(quantityReceived) * Decimal.Parse(rate)));
+                                        dr["CommitmentAmount"] = (Decimal.Parse(amount, CultureInfo.InvariantCulture) - (Decimal.Parse(quantityReceived, CultureInfo.InvariantCulture) * Decimal.Parse(rate, CultureInfo.InvariantCulture))).ToString(CultureInfo.InvariantCulture);
                                         dr["Name"] = purchaseOrderLine.Element("CustomerRef")?.SafeChildValue("FullName");
                                         dr["Class"] = purchaseOrderLine.Element("ClassRef")?.SafeChildValue("FullName");
                                         dr["ExchangeRate"] = exchangeRate;

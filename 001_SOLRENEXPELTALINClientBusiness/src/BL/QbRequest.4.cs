@@ -64,6 +64,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             {
                 try
                 {
+                    // Cleared for each row, so a row that fails while its columns are read logs no
+                    // TxnID of an earlier row.
+                    txnId = "";
                     var inventoryRow = _dataSet.Tables[_dataSet.Inventory.TableName].NewRow();
                     foreach (var row in reportDataRow.Elements("ColData"))
                     {
@@ -137,18 +140,18 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 }
             }
 
-            //This appends an occurrence count (or the quantity for inventory transfers) to TxnJoinID so rows of the same transaction and item get unique IDs
+            //This appends an occurrence count (after the quantity for inventory transfers) to TxnJoinID so rows of the same transaction and item get unique IDs
             var txnJoinIdArray = new List<string>();
             foreach (DataRow row in _dataSet.Inventory.Rows)
             {
                 if ((row["TxnType"]?.ToString() ?? "") == "Inventory Transfer")
                 {
-                    string txnJoinID = $"{(row["TxnID"]?.ToString() ?? "")}-{(row["Item"]?.ToString() ?? "")}";
+                    // An Inventory Transfer key has its quantity before the count, e.g.
+                    // "T1-Widget-Q5-1", as the transfer's line items are keyed.
+                    string txnJoinID = $"{(row["TxnID"]?.ToString() ?? "")}-{(row["Item"]?.ToString() ?? "")}-{"Q" + row["Quantity"]?.ToString()}";
                     txnJoinIdArray.Add(txnJoinID);
-                    // countofTxn is not used in this branch; an Inventory Transfer key ends with
-                    // its quantity instead, e.g. "T1-Widget-Q5".
                     var countofTxn = txnJoinIdArray.Count(i => i == txnJoinID);
-                    row["TxnJoinID"] = $"{txnJoinID}-{"Q" + row["Quantity"]?.ToString()}";
+                    row["TxnJoinID"] = $"{txnJoinID}-{countofTxn}";
                 }
                 else if ((row["TxnType"]?.ToString() ?? "") == "Item Receipt")
                 {

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using SOLRENEX.PELTALIN.Client.Business.DataSets;
 using System.Data;
+using System.Globalization;
 
 namespace SOLRENEX.PELTALIN.Client.Business.BL
 {
@@ -81,8 +82,8 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             {
                 // The open quantity is Quantity minus QuantityReceived, with an empty or null
                 // value counted as 0.00. For example, 10 ordered and 4 received gives 6.
-                // decimal.Parse uses the current culture and throws on text that is not a number,
-                // which stops the whole run. Apostrophes in Memo and ItemDesc become backticks,
+                // QuickBooks' numbers have a decimal point on any machine; decimal.Parse throws on
+                // text that is not a number, which stops the whole run. Apostrophes in Memo and ItemDesc become backticks,
                 // and missing text fields become empty strings.
                 _dataSet.CommitmentOutput.AddCommitmentOutputRow(
                         company,
@@ -97,7 +98,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                         rec.DeliveryDate ?? "",
                         rec.Quantity ?? "0.00",
                         rec.QuantityReceived ?? "0.00",
-                        (decimal.Parse(string.IsNullOrEmpty(rec?.Quantity) ? "0.00" : rec.Quantity) - decimal.Parse(string.IsNullOrEmpty(rec?.QuantityReceived) ? "0.00" : rec.QuantityReceived)).ToString(),
+                        (decimal.Parse(string.IsNullOrEmpty(rec?.Quantity) ? "0.00" : rec.Quantity, CultureInfo.InvariantCulture) - decimal.Parse(string.IsNullOrEmpty(rec?.QuantityReceived) ? "0.00" : rec.QuantityReceived, CultureInfo.InvariantCulture)).ToString(CultureInfo.InvariantCulture),
                         rec.Amount ?? "",
                         rec.Item ?? "",
                         string.IsNullOrEmpty(rec.ItemDesc) ? "" : rec.ItemDesc.Replace("'", "`"),

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Xml.XPath;
 
@@ -35,7 +36,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                ItemDesc = i.ItemLineDesc ?? j.SalesOrPurchaseDesc,
                                ItemType = i.ItemLineItemType,
                                Class = i.ItemLineClassRefFullName,
-                               CommitmentAmount = (i.CostLinkTxnLineID == null && (i.ItemLineItemRefFullName.EndsWith("-US") || i.ItemLineItemRefFullName.EndsWith("-CAN") || i.ItemLineItemRefFullName.EndsWith("-MEX"))) ? (Math.Round((i.Amount ?? 0.00m) * 1.10m, 2)).ToString() : ((i.Amount ?? 0.00m) > 0.00m ? i.Amount.ToString() : "1.00"),
+                               CommitmentAmount = (i.CostLinkTxnLineID == null && (i.ItemLineItemRefFullName.EndsWith("-US") || i.ItemLineItemRefFullName.EndsWith("-CAN") || i.ItemLineItemRefFullName.EndsWith("-MEX"))) ? (Math.Round((i.Amount ?? 0.00m) * 1.10m, 2)).ToString(CultureInfo.InvariantCulture) : ((i.Amount ?? 0.00m) > 0.00m ? i.Amount.Value.ToString(CultureInfo.InvariantCulture) : "1.00"),
                                LocalCurrency = itm?.Name,
                                Account = exp?.FullName,
                                IncomeAccount = inc?.FullName

@@ -160,7 +160,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             AddBackpostedQuery();
             // Versions 13 and above add inventory, currency, purchase order and item queries after
             // the four base queries, so their request ids follow the base ones.
-            if (decimal.Parse(_qbXMLVersion) >= 13)
+            if (decimal.Parse(_qbXMLVersion, CultureInfo.InvariantCulture) >= 13)
             {
                 AddInventoryQueries();
                 AddCurrencyQuery();
@@ -456,7 +456,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             // Currency and exchange rate columns are requested only for version 13 and above. Both
             // the transaction and back-dated reports use this method, so they get the same column
             // set.
-            if (decimal.Parse(_qbXMLVersion) >= 13)
+            if (decimal.Parse(_qbXMLVersion, CultureInfo.InvariantCulture) >= 13)
             {
                 query.AddColumn(DetailReportFields.Currency.Name());
                 query.AddColumn(DetailReportFields.ExchangeRate.Name());
@@ -715,7 +715,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     AccountType = accts.Element("AccountType").SafeValue(),
                     AccountNumber = accts.Element("AccountNumber").SafeValue(),
                     ParentListId = accts.Element("ParentRef").SafeChildValue("ListID"),
-                    FullName = accts.Element("ParentRef") == null ? "" : accts.Element("FullName").SafeValue()
+                    FullName = accts.Element("FullName").SafeValue()
                 };
             foreach (var acct in accountRets)
             {
@@ -738,8 +738,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 }
                 else
                 {
-                    // Accounts without a number are matched by name. Every top-level account
-                    // without a number has an empty FullName, so only the first of these is added.
+                    // Accounts without a number are matched by name, so each name is added once.
                     var c = _dataSet.Account.AsEnumerable().Count(x => x.FullName == acct.FullName);
                     if (c == 0)
                     {

@@ -141,7 +141,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
         /// </summary>
         protected void UpdateProgress(int minimum, int? maximum, int current, string status = "")
         {
-            if ((maximum != null) && (current > maximum))
+            if ((maximum != null) && (maximum != -1) && (current > maximum))
             {
                 throw new ArgumentOutOfRangeException("current", "Current position can not be greater than the maximum position.");
             }

@@ -35,6 +35,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
             // nothing and skips straight to the completion status.
             foreach (string fileToUpload in FilesToUpload)
             {
+                // After Stop, the files not yet begun are not uploaded.
+                if (CancelProcess) return;
+
                 // Update Progress [Start]
                 UpdateProgress(0, 100, Math.Max(0, (int)(((currentProgressStep / (uploadJobCount * 2)) * 100) - 10)), "");
                 UpdateStatus(string.Format("{0} {1} / {2} {3}", CommonStrings.BlobUploadBackgroundProcess_Uploading, count, FilesToUpload.Count, CommonStrings.BlobUploadBackgroundProcess_UploadingDocuments), true, false);
@@ -57,8 +60,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                 BlobRequestOptions blobOptions = new BlobRequestOptions();
                 // Sixty-minute timeout per upload request, which allows for large documents.
                 blobOptions.Timeout = new TimeSpan(0, 60, 0);
-                // Cancellation is not checked inside the loop, so every file is still uploaded
-                // after Stop.
                 azureBlob.UploadFile(fileToUpload, blobOptions);
                 currentProgressStep++;
 

@@ -36,8 +36,8 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
             {
                 using (StreamWriter sw = new StreamWriter(stream))
                 {
-                    // The '|' separator is not escaped. A username containing '|' would be split
-                    // in the wrong place when it is read back.
+                    // The '|' separator is not escaped; it is read back at its last place, so a
+                    // username may contain it.
                     sw.WriteLine(String.Format("{0}|{1}", username, emailAddress));
                     sw.Flush();
                     sw.Close();
@@ -71,11 +71,11 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                 }
                 if (!String.IsNullOrEmpty(credentials))
                 {
-                    // Expects at least one '|'. A line without one leaves a single token, and
-                    // reading tokens[1] throws IndexOutOfRangeException.
-                    var tokens = credentials.Split('|');
-                    username = tokens[0];
-                    emailAddress = tokens[1];
+                    // Expects at least one '|'; the last one separates the two, so a line without
+                    // one throws ArgumentOutOfRangeException.
+                    var separator = credentials.LastIndexOf('|');
+                    username = credentials.Substring(0, separator);
+                    emailAddress = credentials.Substring(separator + 1);
                 }
             }
         }

@@ -74,7 +74,18 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                         var options = new BlobRequestOptions();
                         // Allow time to download large files to local directory
                         options.Timeout = new TimeSpan(0,5,0);
-                        validationReport.DownloadToStream(fs, options);
+                        try
+                        {
+                            validationReport.DownloadToStream(fs, options);
+                        }
+                        catch
+                        {
+                            // A failed download leaves no part of the file, so a later run downloads
+                            // it again.
+                            fs.Close();
+                            File.Delete(localFilePath);
+                            throw;
+                        }
                         // Set only after DownloadToStream returns, so a failed download leaves the
                         // flag false.
                         FileExists = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.ServiceModel;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
@@ -78,9 +79,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
         {
             if (DataSet.ExchangeRates.Count > 0)
             {
-                // The arrays hold five slots, so the loop below expects at most five rate rows.
-                string[] fromCodes = new string[5];
-                decimal[] sellRates = new decimal[5];
+                // The arrays hold five slots, or one per rate row where there are more.
+                string[] fromCodes = new string[Math.Max(5, DataSet.ExchangeRates.Count)];
+                decimal[] sellRates = new decimal[fromCodes.Length];
 
                 // The as-of date is taken from the first rate only and its dashes are dropped
                 // before parsing, so "2020-03-31" becomes 20200331.
@@ -93,8 +94,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                 foreach (var exchangeRate in DataSet.ExchangeRates.Rows.Cast<QBDataSet.ExchangeRatesRow>())
                 {
                     fromCodes[i] = exchangeRate.FromCode;
-                    // A sell rate that does not parse as a decimal is sent as 1.
-                    sellRates[i] = decimal.TryParse(exchangeRate.SellRate, out decimal sellRate) ? sellRate : 1;
+                    // A sell rate that does not parse as a decimal (QuickBooks writes a decimal point on
+                    // any machine) is sent as 1.
+                    sellRates[i] = decimal.TryParse(exchangeRate.SellRate, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal sellRate) ? sellRate : 1;
                     i++;
                 }
 
@@ -212,9 +214,13 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                 UpdateStatus(CommonStrings.ExtractQuickbooksNonTranDataToDBBackgroundProcess_Start);
                 UpdateProgress(0, 100, 20);
 
-                PopulateNonTransactionalDataToDB();
+                // A cancelled run sends nothing.
+                if (!CancelProcess)
+                {
+                    PopulateNonTransactionalDataToDB();
 
-                PopulateTransactionalDataToDB();
+                    PopulateTransactionalDataToDB();
+                }
             }
             catch (Exception exception)
             {

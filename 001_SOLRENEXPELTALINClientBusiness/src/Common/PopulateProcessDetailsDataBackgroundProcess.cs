@@ -195,7 +195,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                         error_Row._Trans__ = transactionalError.TxnNumber;
                         error_Row.Type = transactionalError.TxnType;
                         error_Row.Date = transactionalError.Date;
-                        error_Row.Num = transactionalError.TxnNumber;
+                        error_Row.Num = transactionalError.TransactionNumber2;
                         error_Row.Name = transactionalError.Name;
                         error_Row.Memo = transactionalError.Memo;
                         error_Row.Account = transactionalError.AccountFullName;

@@ -57,11 +57,12 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
             catch (System.Exception e)
             {
                 PublishException(e);
-                UpdateStatus(CommonStrings.WorkflowCommunicationDataBackgroundProcess_Failure, false);
+                // The failure is the final message; no completion message follows it.
+                UpdateStatus(CommonStrings.WorkflowCommunicationDataBackgroundProcess_Failure, false, true);
+                return;
             }
 
-            // This runs after a failure too, so the completion message follows the failure
-            // message. For any other instruction statusMsg stays empty.
+            // For any other instruction statusMsg stays empty.
             if (Instruction == WorkFlowInstruction.IgnoreWarningsAndContinue)
             {
                 statusMsg = CommonStrings.WorkflowCommunicationDataBackgroundProcess_ContinuationComplete;

@@ -13,6 +13,8 @@ namespace SOLRENEX.PELTALIN.Client.Business.DataSets
         public QBDataSet()
         {
             DataSetName = "QBDataSet";
+            // QuickBooks' numbers have a decimal point, so the tables convert them alike on any machine.
+            Locale = System.Globalization.CultureInfo.InvariantCulture;
             Tables.Add(Account = new AccountDataTable());
             Tables.Add(Company = new CompanyDataTable());
             Tables.Add(ProductInfo = new ProductInfoDataTable());

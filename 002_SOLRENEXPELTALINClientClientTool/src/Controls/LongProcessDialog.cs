@@ -213,9 +213,10 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool.Controls
 			_backgroundProcess.ExceptionOccurred+= new ExceptionHandler(_backgroundProcess_ExceptionOccurred);
 			_backgroundProcess.ProcessCompleted += new EventHandler(_backgroundProcess_ProcessCompleted);
 			
-			_backgroundProcess.Start();
-			
+			// Running is set before the start, so a process that fails at once clears it for good.
 			Running = true;
+
+			_backgroundProcess.Start();
 		}
 		/// <summary>
 		/// The same button cancels while running and closes afterwards; Running drives its caption

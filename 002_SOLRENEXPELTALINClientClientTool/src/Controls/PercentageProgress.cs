@@ -40,7 +40,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool.Controls
         private bool showPercentage;
 
         [Category("Appearance")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         public bool ShowPercentage
         {
             get { return showPercentage; }
@@ -143,9 +143,9 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool.Controls
             int position = range == 0 ? 0 : Value - Minimum;
             if (range == 0)
                 range = 1;
-            // Integer division truncates, so 199 of 200 shows 99%, and position*100 can overflow
-            // for very large ranges.
-            int percent = position * 100 / range;
+            // Integer division truncates, so 199 of 200 shows 99%; the product is taken in 64 bits,
+            // so positions in the millions do not overflow.
+            int percent = (int)((long)position * 100 / range);
 
             using (StringFormat sf = new StringFormat())
             using (Brush foreground = new SolidBrush(ForeColor))
@@ -181,7 +181,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool.Controls
                 Rectangle r = ClientRectangle;
                 // The filled part gets the text in the background colour and the rest in the
                 // foreground colour, so the text stays readable where the bar crosses it.
-                r.Width = r.Width * position / range;
+                r.Width = (int)((long)r.Width * position / range);
                 g.SetClip(r);
                 g.FillRectangle(foreground, r);
                 g.DrawString(statusString, Font, background, ClientRectangle, sf);
