@@ -167,6 +167,42 @@ namespace SOLRENEX.PELTALIN.Tests
             Assert.Equal(new[] { 2, 1, 2 }, new[] { (int)summary["ErrorCount"], (int)summary["WarningCount"], (int)summary["TotalCount"] });
         }
 
+        [Fact]
+        public void AValidationReportCutOffMidwayLeavesNoFileBehind()
+        {
+            // A server that announces 1000 bytes of the report and closes the connection after 13.
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                        using (var client = listener.AcceptTcpClient())
+                        using (var stream = client.GetStream())
+                        {
+                            var request = "";
+                            var read = new byte[1];
+                            while (!request.EndsWith("\r\n\r\n") && stream.Read(read, 0, 1) == 1)
+                                request += (char)read[0];
+                            var response = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 1000\r\nx-ms-blob-type: BlockBlob\r\nETag: \"0x1\"\r\nConnection: close\r\n\r\n"
+                                + (request.StartsWith("GET") ? "\"Warning\",\"5\"" : ""));
+                            stream.Write(response, 0, response.Length);
+                        }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            var name = Guid.NewGuid() + "-validation.csv";
+            var process = new EnsureValidationFileExistsLocallyDataBackgroundProcess { ValidationUrl = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/devstoreaccount1/datafiles/" + name + "?sig=x" };
+
+            process.Start();
+            process.Join();
+            listener.Stop();
+
+            Assert.NotNull(process.Exception);
+            Assert.False(File.Exists(ObjectFactory.GetInstance<IFileStorageLocater>().GetFilePath(name)));
+        }
+
         /// <summary>A workflow address where no server listens.</summary>
         private const string DeadWorkflowAddress = "http://127.0.0.1:1/Workflow";
 

@@ -83,8 +83,8 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 // The open quantity is Quantity minus QuantityReceived, with an empty or null
                 // value counted as 0.00. For example, 10 ordered and 4 received gives 6.
                 // QuickBooks' numbers have a decimal point on any machine; decimal.Parse throws on
-                // text that is not a number, which stops the whole run. Apostrophes in Memo and ItemDesc become backticks,
-                // and missing text fields become empty strings.
+                // text that is not a number, which stops the whole run. Apostrophes in Memo and
+                // ItemDesc become backticks, and missing text fields become empty strings.
                 _dataSet.CommitmentOutput.AddCommitmentOutputRow(
                         company,
                         rec.TxnDate ?? "",
