@@ -166,9 +166,10 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                             // The key is TxnID-item-Q-quantity or TxnID-item-Qquantity, then the
                             // count of that key so far, so two lines with the same item and
                             // quantity in one transfer get keys ending -1 and -2.
-                            txnJoinIds.Add($"{txnJoinID}-{txnJoinId}");
-                            var index = txnJoinIds.Count(t => t == $"{txnJoinID}-{txnJoinId}");
-                            lineItemRow["TxnJoinID"] = $"{txnJoinID}-{txnJoinId}-{index}";
+                            var lineJoinId = $"{txnJoinID}-{txnJoinId}";
+                            txnJoinIds.Add(lineJoinId);
+                            var index = txnJoinIds.Count(t => t == lineJoinId);
+                            lineItemRow["TxnJoinID"] = $"{lineJoinId}-{index}";
 
                             var total = _dataSet.TxnDetailLineItem.AsEnumerable().Count(il => il.TxnJoinID == (lineItemRow["TxnJoinID"]?.ToString() ?? ""));
                             if (total == 0)
