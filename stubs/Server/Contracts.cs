@@ -1,6 +1,6 @@
 // Plain stand-in for the central PELTALIN server: the service contracts, holding only the operations the
 // client calls. Names, namespaces and parameter names match the client's generated proxies
-// (001_SOLRENEXPELTALINClientBusiness/src/PELTALIN/Services), so the default actions equal theirs.
+// (SOLRENEX.PELTALIN.Client.Business/src/PELTALIN/Services), so the default actions equal theirs.
 namespace Stubs.Server
 {
     using System;
