@@ -166,7 +166,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                         TxnType = row[3],
                         TxnNumber = row[4],
                         Date = DateTime.TryParseExact(row[5], new[] { "yyyy-MM-dd" }, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var tempDate) ? tempDate : DateTime.MinValue,
-                        TransactionNumber2 = row[6],
+                        RefNumber = row[6],
                         Name = row[7],
                         Memo = row[8],
                         HomeCurrency = row[9],
@@ -195,7 +195,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                         error_Row._Trans__ = transactionalError.TxnNumber;
                         error_Row.Type = transactionalError.TxnType;
                         error_Row.Date = transactionalError.Date;
-                        error_Row.Num = transactionalError.TransactionNumber2;
+                        error_Row.Num = transactionalError.RefNumber;
                         error_Row.Name = transactionalError.Name;
                         error_Row.Memo = transactionalError.Memo;
                         error_Row.Account = transactionalError.AccountFullName;
