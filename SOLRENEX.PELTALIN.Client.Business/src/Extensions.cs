@@ -35,19 +35,17 @@ namespace SOLRENEX.PELTALIN.Client.Business
         public static DataTable ToDataTable(this XElement element)
         {
             DataSet ds = new DataSet();
-            string xml = element.ToString();
             // ReadXml infers the schema from the element's children, so only the first inferred
             // table is returned; other inferred tables are dropped, and with none inferred the
             // table is empty.
-            ds.ReadXml(new System.IO.StringReader(xml));
+            ds.ReadXml(new System.IO.StringReader(element.ToString()));
             return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
         }
         public static DataTable ToDataTable(this System.Collections.Generic.IEnumerable<XElement> elements)
         {
             // The elements are wrapped in a single root so that each one becomes a row of the
             // inferred table.
-            var xelement = new XElement("Root", elements);
-            return xelement.ToDataTable();
+            return new XElement("Root", elements).ToDataTable();
         }
         public static StringReader ToStream(this XElement element)
         {
@@ -55,8 +53,7 @@ namespace SOLRENEX.PELTALIN.Client.Business
         }
         public static StringReader ToStream(this System.Collections.Generic.IEnumerable<XElement> elements)
         {
-            var xelement = new XElement("Root", elements);
-            return xelement.ToStream();
+            return new XElement("Root", elements).ToStream();
         }
         /// <summary>
         /// Copies the given rows to a new datatable

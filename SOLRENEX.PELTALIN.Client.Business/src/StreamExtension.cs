@@ -42,9 +42,7 @@ namespace SOLRENEX.PELTALIN.Client.Business
 
             // BitConverter formats bytes as upper-case hex joined by dashes, matching the
             // constant.
-            var sig = BitConverter.ToString(bytes);
-
-            return sig == sigGzip;
+            return BitConverter.ToString(bytes) == sigGzip;
         }
     }
 }

@@ -26,7 +26,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
         {
             // Each file counts as two steps, one for fetching the location and one for the upload.
             // Progress is step / (2 × files) × 100 minus 10, floored at 0; with 2 files the values
-            // are 15, 40, 65.
+            // are 15, 40, 65, 90.
             int uploadJobCount = FilesToUpload.Count;
             double currentProgressStep = 1.0;
             //calculate the percentage for each step
@@ -83,15 +83,15 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                 // The first failure ends the loop; files after it are not uploaded, and the
                 // complete or cancel status is still sent below.
                 PublishException(exception);
-                UpdateStatus(string.Format(CommonStrings.BlobUploadBackgroundProcess_Failure), true, false);
+                UpdateStatus(CommonStrings.BlobUploadBackgroundProcess_Failure, true, false);
             }
                 
             //send complete status
-            string status = string.Format(CommonStrings.BlobUploadBackgroundProcess_Complete);
+            string status = CommonStrings.BlobUploadBackgroundProcess_Complete;
             // Cancel is reported only when Stop was called; a failed run still ends with the
             // complete status at 100%.
             if (CancelProcess)
-                status = string.Format(CommonStrings.BlobUploadBackgroundProcess_Cancel);
+                status = CommonStrings.BlobUploadBackgroundProcess_Cancel;
             UpdateStatus(status, true, true);
             UpdateProgress(0, 100, 100, "");
         }

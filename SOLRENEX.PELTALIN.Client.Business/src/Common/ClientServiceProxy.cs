@@ -56,36 +56,28 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
             // PlatformID access below throw a NullReferenceException.
             UpdateMembers();
 
-            Uri result = CreateDataFileClient().Invoke(proxy => proxy.GetCompanyDocumentUploadUri(_platform.PlatformID, fileName));          
-
-            return result;
+            return CreateDataFileClient().Invoke(proxy => proxy.GetCompanyDocumentUploadUri(_platform.PlatformID, fileName));
         }
    
         public static Uri GetBlobUploadLocation(DateTime periodStartDateTime, DateTime periodEndDateTime, string companyName, string qbXMLVersion)
         {
             UpdateMembers();
 
-            Uri result = CreateDataFileClient().Invoke(proxy => proxy.GetDataFileUploadUri(_platform.PlatformID, periodStartDateTime, periodEndDateTime, companyName, qbXMLVersion));          
-
-            return result;
+            return CreateDataFileClient().Invoke(proxy => proxy.GetDataFileUploadUri(_platform.PlatformID, periodStartDateTime, periodEndDateTime, companyName, qbXMLVersion));
         }
 
         public static Uri GetInventoryBlobUploadLocation(DateTime periodStartDateTime, DateTime periodEndDateTime, string companyName)
         {
             UpdateMembers();
 
-            Uri result = CreateDataFileClient().Invoke(proxy => proxy.GetInventoryFileUploadUri(_platform.PlatformID, periodStartDateTime, periodEndDateTime, companyName));          
-
-            return result;
+            return CreateDataFileClient().Invoke(proxy => proxy.GetInventoryFileUploadUri(_platform.PlatformID, periodStartDateTime, periodEndDateTime, companyName));
         }
 
         public static Uri GetCommitmentBlobUploadLocation(DateTime periodStartDateTime, DateTime periodEndDateTime, string companyName)
         {
             UpdateMembers();
 
-            Uri result = CreateDataFileClient().Invoke(proxy => proxy.GetCommitmentFileUploadUri(_platform.PlatformID, periodStartDateTime, periodEndDateTime, companyName));          
-
-            return result;
+            return CreateDataFileClient().Invoke(proxy => proxy.GetCommitmentFileUploadUri(_platform.PlatformID, periodStartDateTime, periodEndDateTime, companyName));
         }
 
         public static List<ReportingPeriod> RetrieveReportingPeriods(string companyName)
@@ -96,9 +88,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
 
             // Maps each service period onto the local ReportingPeriod type. An empty service
             // result gives an empty list.
-            var returnValue = peltalinReportingPeriods.Select(r => new ReportingPeriod() { StartDate = r.StartDateTime, EndDate = r.EndDateTime, SelfAdministeredUploadSchedule = r.SelfAdministeredUploadSchedule,FirstUpload=r.FirstUpload }).ToList();
-
-            return returnValue;
+            return peltalinReportingPeriods.Select(r => new ReportingPeriod() { StartDate = r.StartDateTime, EndDate = r.EndDateTime, SelfAdministeredUploadSchedule = r.SelfAdministeredUploadSchedule,FirstUpload=r.FirstUpload }).ToList();
         }
         
         public static void RecordPELTALINClientVersion(string peltalinClientVersionNumber)
@@ -193,9 +183,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
 
             // The client is built from the currently cached credentials, which may be empty before
             // sign-in. The credentials being checked travel as arguments.
-            var result = CreateMembershipClient().Invoke(proxy => proxy.ValidateUser(password, userName));
-
-            return result;
+            return CreateMembershipClient().Invoke(proxy => proxy.ValidateUser(password, userName));
         }
 
         public static bool ChangePassword(String oldPassword, String userName, String newPassword)

@@ -96,7 +96,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                 }
                 else
                 {
-                    UpdateStatus(string.Format(CommonStrings.EnsureValidationFileExistsLocallyDataBackgroundProcess_NotFoundFileCloud));
+                    UpdateStatus(CommonStrings.EnsureValidationFileExistsLocallyDataBackgroundProcess_NotFoundFileCloud);
                     UpdateProgress(0, 100, 90);
                 }
             }
@@ -129,8 +129,8 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                 UpdateStatus(CommonStrings.EnsureValidationFileExistsLocallyDataBackgroundProcess_Failure);
             }
 
-            status = string.Format(CommonStrings.EnsureValidationFileExistsLocallyDataBackgroundProcess_Complete);
-            if (CancelProcess) status = string.Format(CommonStrings.EnsureValidationFileExistsLocallyDataBackgroundProcess_Cancel);
+            status = CommonStrings.EnsureValidationFileExistsLocallyDataBackgroundProcess_Complete;
+            if (CancelProcess) status = CommonStrings.EnsureValidationFileExistsLocallyDataBackgroundProcess_Cancel;
 
             UpdateStatus(status, true, true);
             UpdateProgress(0, 100, 100);

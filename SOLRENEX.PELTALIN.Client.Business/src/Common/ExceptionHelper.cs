@@ -13,8 +13,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
         /// </summary>
         public static string GetUserExceptionMessage(Exception ex)
         {
-            var messageSecurityException = ex as MessageSecurityException;
-            if (messageSecurityException != null)
+            if (ex is MessageSecurityException)
             {
                 return CommonStrings.Communication_PossibleTimeSpanError;
             }

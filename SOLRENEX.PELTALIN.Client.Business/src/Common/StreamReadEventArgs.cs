@@ -46,7 +46,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.Common
                 double percentProgress = 0;
                 if (_fileLength > 0)
                 {
-                    percentProgress = ((double)_bytesRead / (double)_fileLength);
+                    percentProgress = (double)_bytesRead / _fileLength;
                 }
                 return percentProgress;
             }
