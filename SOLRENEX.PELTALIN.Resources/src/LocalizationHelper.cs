@@ -39,15 +39,13 @@ namespace SOLRENEX.PELTALIN.Resources
         /// </summary>
         public static Dictionary<string, string> GetSupportedLanguages()
         {
-            var languages = new Dictionary<string, string>
+            return new Dictionary<string, string>
                                 {
                                     {CultureInfo.GetCultureInfo("en-US").DisplayName, "en-US"},
                                     {CultureInfo.GetCultureInfo("es-ES").DisplayName, "es-ES"},
                                     {CultureInfo.GetCultureInfo("fr-FR").DisplayName, "fr-FR"},
                                     {CultureInfo.GetCultureInfo("pt-PT").DisplayName, "pt-PT"}
                                 };
-
-            return languages;
         }
 
     }
