@@ -36,7 +36,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
         /// These IDs must match the ones tested in WndProc and must stay below 0xF000.
         /// </summary>
         private int SYSMENU_LAUNCH_HELP_SITE_ID = 1;
-        private int SYSMENU_ABOUT_SITE_ID = 2;
+        private int SYSMENU_ABOUT_ID = 2;
         private const int WM_SYSCOMMAND = 0x112;
         private const int MF_STRING = 0x0;
         private const int MF_SEPARATOR = 0x800;
@@ -97,7 +97,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
             LoginForm.AppendMenu(hMenu, MF_SEPARATOR, 0, string.Empty);
 
             // add new menu item (with some text)
-            LoginForm.AppendMenu(hMenu, MF_STRING, SYSMENU_ABOUT_SITE_ID, "&About...");
+            LoginForm.AppendMenu(hMenu, MF_STRING, SYSMENU_ABOUT_ID, "&About...");
 
             // add new menu item (with some text)
             LoginForm.AppendMenu(hMenu, MF_STRING, SYSMENU_LAUNCH_HELP_SITE_ID, "&Launch Help Site...");
@@ -113,7 +113,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
             base.WndProc(ref m);
 
             // check that message is send from the menu item
-            if (m.Msg == WM_SYSCOMMAND && (int)m.WParam == SYSMENU_ABOUT_SITE_ID)
+            if (m.Msg == WM_SYSCOMMAND && (int)m.WParam == SYSMENU_ABOUT_ID)
             {
                 using (var aboutForm = new AboutForm())
                     aboutForm.ShowDialog(this);
@@ -229,7 +229,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
         private void TextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter in any text box submits the form. Handled stops the default beep.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
                 // Has no effect while Lock has disabled the button.
@@ -355,7 +355,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
         /// </summary>
         /// <param name="sender">Combo box that contains the languages that the app supports</param>
         /// <param name="e">Event argument containing the selected language code</param>
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbbxLanguages_SelectedIndexChanged(object sender, EventArgs e)
         {
             var selectedLanguage = (KeyValuePair<string, string>)this.cmbbxLanguages.SelectedItem;
 
@@ -457,7 +457,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
             this.cmbbxLanguages.FormattingEnabled = true;
             resources.ApplyResources(this.cmbbxLanguages, "cmbbxLanguages");
             this.cmbbxLanguages.Name = "cmbbxLanguages";
-            this.cmbbxLanguages.SelectedIndexChanged += new EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.cmbbxLanguages.SelectedIndexChanged += new EventHandler(this.cmbbxLanguages_SelectedIndexChanged);
 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;

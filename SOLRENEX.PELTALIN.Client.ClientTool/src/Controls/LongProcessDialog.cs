@@ -246,12 +246,12 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool.Controls
         /// </summary>
         private void _backgroundProcess_ProgressUpdate(int minimum, int maximum, int current, string status)
         {
-            Invoke(new ProgressUpdateEventHandler(ProgressForm_UpdateProgress),
+            Invoke(new ProgressUpdateEventHandler(UpdateProgress),
                 new object[] { minimum, maximum, current, status });
         }
 		private void _backgroundProcess_StatusUpdate(string status, bool showProgress, bool complete)
 		{
-            Invoke(new StatusUpdateEventHandler(ProgressForm_UpdateStatus),
+            Invoke(new StatusUpdateEventHandler(UpdateStatus),
                 new object[] { status, showProgress, complete });
 		}
 		private void _backgroundProcess_ExceptionOccurred(Exception ex)
@@ -278,7 +278,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool.Controls
             {
                 if (!ContinueProcessingOnException)
                 {
-                    Invoke(new ResetStatusEventHandler(ProgressForm_ResetStatus),
+                    Invoke(new ResetStatusEventHandler(ResetStatus),
                         new object[] { "An exception has occurred.", false });
                 }
             }
@@ -333,14 +333,14 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool.Controls
 		/// Minimum and Maximum are set before Value because Value throws outside the current range;
 		/// the bounds setters clamp the old value meanwhile.
 		/// </summary>
-		private void ProgressForm_UpdateProgress(int minimum, int maximum, int current, string status)
+		private void UpdateProgress(int minimum, int maximum, int current, string status)
 		{
 			progressBar.Minimum = minimum;
 			progressBar.Maximum = maximum;
 			progressBar.Value = current;
 			progressBar.StatusMessage = status;
 		}
-        private void ProgressForm_UpdateStatus(string status, bool showProgress, bool complete)
+        private void UpdateStatus(string status, bool showProgress, bool complete)
         {
             this.progressBar.Visible = showProgress;
             this.lblMessage.Text = status;
@@ -355,7 +355,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool.Controls
             }
         }
 
-        private void ProgressForm_ResetStatus(string status, bool showProgress)
+        private void ResetStatus(string status, bool showProgress)
         {
             this.Cursor = Cursors.Default;
             this.progressBar.Value = this.progressBar.Minimum;
@@ -375,8 +375,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool.Controls
 		{
 			if(Running)
 			{
-				DialogResult m = MessageBox.Show(this,"The process is currently running.  Do you want to cancel it and exit?","Cancel And Exit?",MessageBoxButtons.YesNo);
-				if(m == DialogResult.Yes)
+				if(MessageBox.Show(this,"The process is currently running.  Do you want to cancel it and exit?","Cancel And Exit?",MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
 					_backgroundProcess.Stop();
 					ExitWhenDone = true;

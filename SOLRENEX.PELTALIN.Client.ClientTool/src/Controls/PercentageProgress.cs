@@ -71,23 +71,23 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool.Controls
             }
         }
 
-        private int v;
+        private int currentValue;
 
         [Category("Behavior")]
         [LocalizedDescription("Descr.Value")]
         [DefaultValue(0)]
         public int Value
         {
-            get { return v; }
+            get { return currentValue; }
             set
             {
                 // Range is checked before the equality test, so even an unchanged value throws if
                 // the bounds moved past it.
                 if (value < Minimum || value > Maximum)
                     throw new ArgumentException(Lookup("ExArgRange"));
-                if (v != value)
+                if (currentValue != value)
                 {
-                    v = value;
+                    currentValue = value;
                     Invalidate();
                 }
             }
@@ -170,7 +170,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool.Controls
                 {
                     if (statusMessage.Length > 0)
                     {
-                        statusString = String.Format("{0}", statusMessage);
+                        statusString = statusMessage;
                     }
                     else
                     {
