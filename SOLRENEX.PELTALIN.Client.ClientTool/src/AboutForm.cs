@@ -131,10 +131,10 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
                 currentVersion = ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
             else
             {
-                Assembly _assembly = Assembly.GetExecutingAssembly();
-                if (_assembly != null)
+                Assembly assembly = Assembly.GetExecutingAssembly();
+                if (assembly != null)
                 {
-                    currentVersion = _assembly.GetName().Version.ToString();
+                    currentVersion = assembly.GetName().Version.ToString();
                 }
             }
             // This returns an empty string when neither source yields a version.

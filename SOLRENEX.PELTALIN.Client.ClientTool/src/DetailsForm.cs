@@ -66,7 +66,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 			UpdateLocale();
 			if (ConfigurationManager.AppSettings["IsTestClient"].ToLower() == "true")
 			{
-				base.Text = CommonStrings.TestClientName;
+				this.Text = CommonStrings.TestClientName;
 				this.BackColor = ColorTranslator.FromHtml("#E28C05");
 			}
 			FormClosing += DetailsForm_FormClosing;
@@ -99,8 +99,6 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 				ClearForm();
 				PopulateDataFileInfo();
 
-				var resultUrl = workflowInfoDataSet.DataFileInfo.First().ValidationReportUrl;
-
 				SetFormState(DetailsFormState.RetrievingInformation, StatusMessageStrings.LoadingDetailInformation);
 				EnvironmentStorageLogger.Instance.Info("DETAILS: Displaying details from validation report.");
 
@@ -120,7 +118,7 @@ namespace SOLRENEX.PELTALIN.Client.ClientTool
 					this.dgFxErrors.Show();
 				}
 
-				btnExportGrid.Enabled = workflowInfoDataSet.Errors.Rows.Count > 0 ? true : false;
+				btnExportGrid.Enabled = workflowInfoDataSet.Errors.Rows.Count > 0;
 
 				EnvironmentStorageLogger.Instance.Info("DETAILS: Finished display of validation details.");
 				EnvironmentStorageLogger.Instance.Info("DETAILS: Current workflow status is: " + DataFile.Workflow.Status.ToString());
