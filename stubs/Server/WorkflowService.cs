@@ -2,7 +2,7 @@
 // validation and commit. StartFDCWorkflow records the submission in ServerData.DataFiles (which
 // DataFileInfoService.GetDataFileInfo returns), reads the uploaded output file from the storage account
 // of App.config with the account's own credentials, and validates it synchronously by the two rules the
-// client itself applies (QbRequest.9.cs): each backposted row (IsBackpost true) is a Warning, code 07,
+// client itself applies (QbRequest.TransactionOutput.cs): each backposted row (IsBackpost true) is a Warning, code 07,
 // tied to the row's Sequence; Amounts that don't sum to zero are one Error, code 09, with sequence 0.
 // It writes the validation report next to the uploaded blob, in the quoted-CSV layout that the client's
 // PopulateProcessDetailsDataBackgroundProcess reads, and hands out a read SAS URI for it. Nothing is
