@@ -18,14 +18,14 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                   .Elements("BuildAssemblyRet")
                                   where element.Parent.Attribute("requestID").SafeValue() == requestId
                                   select element;
-            foreach (var buildAssembliy in buildAssemblies)
+            foreach (var buildAssembly in buildAssemblies)
             {
-                foreach (var item in buildAssembliy.Elements("ComponentItemLineRet"))
+                foreach (var componentLine in buildAssembly.Elements("ComponentItemLineRet"))
                 {
                     // The parent TxnID is copied into each component line, so the component loop
                     // below can build its keys from the line alone. This runs on every call, so
                     // repeated calls over the same response add more TxnID children to each line.
-                    item.AddFirst(buildAssembliy.Element("TxnID"));
+                    componentLine.AddFirst(buildAssembly.Element("TxnID"));
                 }
             }
             //add to TxnDetailsTable
@@ -82,17 +82,17 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             // The count is restarted for component lines, so their keys are numbered on their own
             // from 1.
             txnJoinIds = new List<string>();
-            foreach (var buildAssembly in buildAssemblies.Elements("ComponentItemLineRet"))
+            foreach (var componentLine in buildAssemblies.Elements("ComponentItemLineRet"))
             {
-                var txnJoinID = string.Format("{0}-{1}", buildAssembly.Element("TxnID").SafeValue(), buildAssembly.Element("ItemRef")?.SafeChildValue("FullName"));
+                var txnJoinID = string.Format("{0}-{1}", componentLine.Element("TxnID").SafeValue(), componentLine.Element("ItemRef")?.SafeChildValue("FullName"));
                 txnJoinIds.Add(txnJoinID);
                 var index = txnJoinIds.Count(i => i == txnJoinID);
                 var itemRow = _dataSet.Tables[_dataSet.TxnDetailLineItem.TableName].NewRow();
-                itemRow["Item"] = buildAssembly.Element("ItemRef")?.SafeChildValue("FullName");
-                itemRow["ItemListID"] = buildAssembly.Element("ItemRef")?.SafeChildValue("ListID");
-                itemRow["TxnID"] = buildAssembly.Element("TxnID").SafeValue();
-                itemRow["TxnLineID"] = string.Format("{0}-{1}", buildAssembly.Element("TxnID").SafeValue(),
-                    buildAssembly.Element("ItemRef")?.SafeChildValue("ListID"));
+                itemRow["Item"] = componentLine.Element("ItemRef")?.SafeChildValue("FullName");
+                itemRow["ItemListID"] = componentLine.Element("ItemRef")?.SafeChildValue("ListID");
+                itemRow["TxnID"] = componentLine.Element("TxnID").SafeValue();
+                itemRow["TxnLineID"] = string.Format("{0}-{1}", componentLine.Element("TxnID").SafeValue(),
+                    componentLine.Element("ItemRef")?.SafeChildValue("ListID"));
                 itemRow["TxnJoinID"] = $"{txnJoinID}-{index}";
 
                 var itemTotal = _dataSet.TxnDetailLineItem.AsEnumerable().Count(il => il.TxnJoinID == (itemRow["TxnJoinID"]?.ToString() ?? ""));
@@ -110,17 +110,17 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                   .Elements("TransferInventoryRet")
                              where element.Parent.Attribute("requestID").SafeValue() == requestId
                              select element;
-            // The results are held in an array, so the lines changed above are the same element
-            // instances that are read below.
-            var transferInventoryRets = txnDetails as XElement[] ?? txnDetails.ToArray();
+            // The results are held in an array, so the lines changed in the loop below are the same
+            // element instances that the line loop reads.
+            var transferInventoryRets = txnDetails.ToArray();
             foreach (var txn in transferInventoryRets)
             {
-                foreach (var item in txn.Elements("TransferInventoryLineRet"))
+                foreach (var transferLine in txn.Elements("TransferInventoryLineRet"))
                 {
                     // TxnID and RefNumber are copied from the transfer into each line, so the loop
                     // below can read them from the line alone.
-                    item.AddFirst(txn.Element("TxnID"));
-                    item.Add(txn.Element("RefNumber"));
+                    transferLine.AddFirst(txn.Element("TxnID"));
+                    transferLine.Add(txn.Element("RefNumber"));
                 }
             }
 
@@ -147,17 +147,17 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                 lineItem.Element("ItemRef")?.SafeChildValue("ListID");
                             var fromInventorySite = lineItem.Parent.Element("FromInventorySiteRef")?.SafeChildValue("FullName");
                             var toInventorySite = lineItem.Parent.Element("ToInventorySiteRef")?.SafeChildValue("FullName");
-                            var txnJoinId = "";
+                            var quantityKey = "";
                             if (blnFromInventorySiteRef)
                             {
                                 // The prefix "Q-" marks the source row and "Q" the destination
                                 // row. Both rows of one line therefore get different join keys
                                 // even though their quantity text is the same.
-                                txnJoinId = "Q-" + lineItem.Element("QuantityTransferred")?.SafeValue();
+                                quantityKey = "Q-" + lineItem.Element("QuantityTransferred")?.SafeValue();
                             }
                             else
                             {
-                                txnJoinId = "Q" + lineItem.Element("QuantityTransferred")?.SafeValue();
+                                quantityKey = "Q" + lineItem.Element("QuantityTransferred")?.SafeValue();
                             }
 
                             lineItemRow["InventorySite"] = blnFromInventorySiteRef ? fromInventorySite : toInventorySite;
@@ -166,7 +166,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                             // The key is TxnID-item-Q-quantity or TxnID-item-Qquantity, then the
                             // count of that key so far, so two lines with the same item and
                             // quantity in one transfer get keys ending -1 and -2.
-                            var lineJoinId = $"{txnJoinID}-{txnJoinId}";
+                            var lineJoinId = $"{txnJoinID}-{quantityKey}";
                             txnJoinIds.Add(lineJoinId);
                             var index = txnJoinIds.Count(t => t == lineJoinId);
                             lineItemRow["TxnJoinID"] = $"{lineJoinId}-{index}";

@@ -39,14 +39,14 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
         {
             var currencies = _responseElement.Descendants().Elements("CurrencyQueryRs")
                   .Elements("CurrencyRet")
-                  .Where(comp => comp.Parent.Attribute("requestID").SafeValue() == requestId)
-                  .Select(comp =>
+                  .Where(currencyRet => currencyRet.Parent.Attribute("requestID").SafeValue() == requestId)
+                  .Select(currencyRet =>
                       new
                       {
-                          ListID = comp.Element("ListID").SafeValue(),
-                          CurrencyCode = comp.Element("CurrencyCode").SafeValue(),
-                          ExchangeRate = comp.Element("ExchangeRate") != null ? comp.Element("ExchangeRate").SafeValue() : "1",
-                          AsOfDate = comp.Element("AsOfDate").SafeValue() != null ? comp.Element("AsOfDate").SafeValue() : ""
+                          ListID = currencyRet.Element("ListID").SafeValue(),
+                          CurrencyCode = currencyRet.Element("CurrencyCode").SafeValue(),
+                          ExchangeRate = currencyRet.Element("ExchangeRate") != null ? currencyRet.Element("ExchangeRate").SafeValue() : "1",
+                          AsOfDate = currencyRet.Element("AsOfDate").SafeValue() != null ? currencyRet.Element("AsOfDate").SafeValue() : ""
                       });
 
             foreach (var currency in currencies)
@@ -85,13 +85,13 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
 
             foreach (var invoice in invoices)
             {
-                foreach (var invlin in invoice.Elements("InvoiceLineRet"))
+                foreach (var invoiceLine in invoice.Elements("InvoiceLineRet"))
                 {
                     // The parent's TxnID element is copied onto each line so the line loop below
-                    // can read it with lin.Element("TxnID"). This mutates the shared response
+                    // can read it with line.Element("TxnID"). This mutates the shared response
                     // tree, so a second call for the same requestId prepends another TxnID;
                     // Element() still returns the first one.
-                    invlin.AddFirst(invoice.Element("TxnID"));
+                    invoiceLine.AddFirst(invoice.Element("TxnID"));
                 }
             }
 
@@ -122,30 +122,29 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 _dataSet.Tables[_dataSet.TxnDetail.TableName].Rows.Add(row);
             }
 
-            var lineIndex = new List<string>();
+            var txnJoinIds = new List<string>();
 
-            foreach (var lin in invoices.Elements("InvoiceLineRet"))
+            foreach (var line in invoices.Elements("InvoiceLineRet"))
             {
-                var forIDMultiple = "{0}-{1}";
-                var txnID = lin.Element("TxnID").SafeValue();
-                var itemRef = lin.Element("ItemRef")?.SafeChildValue("FullName");
+                var txnID = line.Element("TxnID").SafeValue();
+                var itemRef = line.Element("ItemRef")?.SafeChildValue("FullName");
 
-                var txnJoinID = string.Format(forIDMultiple, txnID, itemRef);
+                var txnJoinID = string.Format("{0}-{1}", txnID, itemRef);
 
-                lineIndex.Add(txnJoinID);
+                txnJoinIds.Add(txnJoinID);
                 // idCount is how many times this key has appeared so far in this call, so repeated
                 // lines for the same item get suffixes 1, 2, 3. Example: two "A-Widget" lines
                 // become "A-Widget-1" and "A-Widget-2". The count scans the whole list, so cost
                 // grows quadratically with the line count.
-                var idCount = lineIndex.Count(i => i == txnJoinID);
+                var idCount = txnJoinIds.Count(i => i == txnJoinID);
 
                 DataRow row = _dataSet.Tables[_dataSet.TxnDetailLineItem.TableName].NewRow();
 
-                row["Item"] = lin.Element("ItemRef")?.SafeChildValue("FullName");
-                row["ItemListID"] = lin.Element("ItemRef")?.SafeChildValue("ListID");
-                row["InventorySite"] = lin.Element("InventorySiteRef")?.SafeChildValue("FullName");
-                row["TxnID"] = lin.Element("TxnID").SafeValue();
-                row["TxnLineID"] = lin.Element("TxnLineID").SafeValue();
+                row["Item"] = line.Element("ItemRef")?.SafeChildValue("FullName");
+                row["ItemListID"] = line.Element("ItemRef")?.SafeChildValue("ListID");
+                row["InventorySite"] = line.Element("InventorySiteRef")?.SafeChildValue("FullName");
+                row["TxnID"] = line.Element("TxnID").SafeValue();
+                row["TxnLineID"] = line.Element("TxnLineID").SafeValue();
                 // The key is TxnID, item full name and occurrence number; TxnLineID is not part of
                 // it. A line with no ItemRef formats an empty item, giving "A--1".
                 row["TxnJoinID"] = $"{txnJoinID}-{idCount}";
@@ -207,32 +206,31 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 }
             }
 
-            var lineIndex = new List<string>();
+            var txnJoinIds = new List<string>();
 
-            foreach (var lin in itemReceipts.Elements("ItemLineRet"))
+            foreach (var line in itemReceipts.Elements("ItemLineRet"))
             {
-                var quantity = "Q" + lin.Element("Quantity").SafeValue();
-                var forIDMultiple = "{0}-{1}";
-                var txnID = lin.Element("TxnID").SafeValue();
-                var itemRef = lin.Element("ItemRef")?.SafeChildValue("FullName");
+                var quantity = "Q" + line.Element("Quantity").SafeValue();
+                var txnID = line.Element("TxnID").SafeValue();
+                var itemRef = line.Element("ItemRef")?.SafeChildValue("FullName");
 
-                var txnJoinID = string.Format(forIDMultiple, txnID, itemRef);
+                var txnJoinID = string.Format("{0}-{1}", txnID, itemRef);
 
                 // Quantity is folded into the key, so two lines for the same item with different
                 // quantities get separate join IDs. Example: TxnID "A", item "Widget", quantity 3
                 // gives "A-WidgetQ3"; its first occurrence becomes "A-WidgetQ3-1".
                 txnJoinID += quantity;
 
-                lineIndex.Add(txnJoinID);
-                var idCount = lineIndex.Count(i => i == txnJoinID);
+                txnJoinIds.Add(txnJoinID);
+                var idCount = txnJoinIds.Count(i => i == txnJoinID);
 
                 DataRow row = _dataSet.Tables[_dataSet.TxnDetailLineItem.TableName].NewRow();
                 row["TxnJoinID"] = $"{txnJoinID}-{idCount}";
-                row["Item"] = lin.Element("ItemRef")?.SafeChildValue("FullName");
-                row["ItemListID"] = lin.Element("ItemRef")?.SafeChildValue("ListID");
-                row["TxnID"] = lin.Element("TxnID").SafeValue();
-                row["TxnLineID"] = lin.Element("TxnLineID").SafeValue();
-                row["InventorySite"] = lin.Element("InventorySiteRef")?.SafeChildValue("FullName");
+                row["Item"] = line.Element("ItemRef")?.SafeChildValue("FullName");
+                row["ItemListID"] = line.Element("ItemRef")?.SafeChildValue("ListID");
+                row["TxnID"] = line.Element("TxnID").SafeValue();
+                row["TxnLineID"] = line.Element("TxnLineID").SafeValue();
+                row["InventorySite"] = line.Element("InventorySiteRef")?.SafeChildValue("FullName");
 
                 int txnDetailLineItemCount = _dataSet.TxnDetailLineItem.AsEnumerable()
                     .Count(il => il.TxnJoinID == (row["TxnJoinID"]?.ToString() ?? ""));
@@ -282,26 +280,25 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 _dataSet.Tables[_dataSet.TxnDetail.TableName].Rows.Add(row);
             }
 
-            var lineIndex = new List<string>();
+            var txnJoinIds = new List<string>();
 
-            foreach (var lin in inventoryAdjs.Elements("InventoryAdjustmentLineRet"))
+            foreach (var line in inventoryAdjs.Elements("InventoryAdjustmentLineRet"))
             {
-                var forIDMultiple = "{0}-{1}";
-                var txnID = lin.Element("TxnID").SafeValue();
-                var itemRef = lin.Element("ItemRef")?.SafeChildValue("FullName");
+                var txnID = line.Element("TxnID").SafeValue();
+                var itemRef = line.Element("ItemRef")?.SafeChildValue("FullName");
 
-                var txnJoinID = string.Format(forIDMultiple, txnID, itemRef);
+                var txnJoinID = string.Format("{0}-{1}", txnID, itemRef);
 
-                lineIndex.Add(txnJoinID);
-                var idCount = lineIndex.Count(i => i == txnJoinID);
+                txnJoinIds.Add(txnJoinID);
+                var idCount = txnJoinIds.Count(i => i == txnJoinID);
 
                 DataRow row = _dataSet.Tables[_dataSet.TxnDetailLineItem.TableName].NewRow();
 
-                row["TxnID"] = lin.Element("TxnID").SafeValue();
-                row["Item"] = lin.Element("ItemRef")?.SafeChildValue("FullName");
-                row["ItemListID"] = lin.Element("ItemRef")?.SafeChildValue("ListID");
-                row["InventorySite"] = lin.Element("InventorySiteRef")?.SafeChildValue("FullName");
-                row["TxnLineID"] = lin.Element("TxnLineID").SafeValue();
+                row["TxnID"] = line.Element("TxnID").SafeValue();
+                row["Item"] = line.Element("ItemRef")?.SafeChildValue("FullName");
+                row["ItemListID"] = line.Element("ItemRef")?.SafeChildValue("ListID");
+                row["InventorySite"] = line.Element("InventorySiteRef")?.SafeChildValue("FullName");
+                row["TxnLineID"] = line.Element("TxnLineID").SafeValue();
                 row["TxnJoinID"] = $"{txnJoinID}-{idCount}";
 
                 int txnDetailLineItemCount = _dataSet.TxnDetailLineItem.AsEnumerable()
@@ -348,26 +345,25 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 _dataSet.Tables[_dataSet.TxnDetail.TableName].Rows.Add(row);
             }
 
-            var lineIndex = new List<string>();
+            var txnJoinIds = new List<string>();
 
-            foreach (var lin in creditMemos.Elements("CreditMemoLineRet"))
+            foreach (var line in creditMemos.Elements("CreditMemoLineRet"))
             {
-                var forIDMultiple = "{0}-{1}";
-                var txnID = lin.Element("TxnID").SafeValue();
-                var itemRef = lin.Element("ItemRef")?.SafeChildValue("FullName");
+                var txnID = line.Element("TxnID").SafeValue();
+                var itemRef = line.Element("ItemRef")?.SafeChildValue("FullName");
 
-                var txnJoinID = string.Format(forIDMultiple, txnID, itemRef);
+                var txnJoinID = string.Format("{0}-{1}", txnID, itemRef);
 
-                lineIndex.Add(txnJoinID);
-                var idCount = lineIndex.Count(i => i == txnJoinID);
+                txnJoinIds.Add(txnJoinID);
+                var idCount = txnJoinIds.Count(i => i == txnJoinID);
 
                 DataRow row = _dataSet.Tables[_dataSet.TxnDetailLineItem.TableName].NewRow();
 
-                row["Item"] = lin.Element("ItemRef")?.SafeChildValue("FullName");
-                row["ItemListID"] = lin.Element("ItemRef")?.SafeChildValue("ListID");
-                row["InventorySite"] = lin.Element("InventorySiteRef")?.SafeChildValue("FullName");
-                row["TxnID"] = lin.Element("TxnID").SafeValue();
-                row["TxnLineID"] = lin.Element("TxnLineID").SafeValue();
+                row["Item"] = line.Element("ItemRef")?.SafeChildValue("FullName");
+                row["ItemListID"] = line.Element("ItemRef")?.SafeChildValue("ListID");
+                row["InventorySite"] = line.Element("InventorySiteRef")?.SafeChildValue("FullName");
+                row["TxnID"] = line.Element("TxnID").SafeValue();
+                row["TxnLineID"] = line.Element("TxnLineID").SafeValue();
                 row["TxnJoinID"] = $"{txnJoinID}-{idCount}";
 
                 int txnDetailLineItemCount = _dataSet.TxnDetailLineItem.AsEnumerable()
