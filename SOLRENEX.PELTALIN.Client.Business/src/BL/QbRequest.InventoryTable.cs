@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Xml.Linq;
-using LogManager = SOLRENEX.PELTALIN.Client.Business.Common.EnvironmentStorageLogger;
+using SOLRENEX.PELTALIN.Client.Business.Common;
 
 namespace SOLRENEX.PELTALIN.Client.Business.BL
 {
-    /// <summary>
-    /// qb request
-    /// </summary>
     public partial class QbRequest
     {
         /// <summary>
@@ -22,20 +19,20 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             // and it is copied to every product row. With no such element, Last() throws.
             var maxSupportedQBXMLVersion = _responseElement.Descendants("SupportedQBXMLVersion").Last().Value;
 
-            var productInfoItems = from comp in _responseElement.Descendants().Elements("HostQueryRs").Elements("HostRet")
-                                   where comp.Parent.Attribute("requestID").SafeValue() == requestId
+            var productInfoItems = from hostRet in _responseElement.Descendants().Elements("HostQueryRs").Elements("HostRet")
+                                   where hostRet.Parent.Attribute("requestID").SafeValue() == requestId
                                    select new
                                    {
-                                       ProductName = comp.Element("ProductName").SafeValue(),
-                                       MajorVersion = comp.Element("MajorVersion").SafeValue(),
-                                       MinorVersion = comp.Element("MinorVersion").SafeValue(),
-                                       Country = comp.Element("Country").SafeValue(),
+                                       ProductName = hostRet.Element("ProductName").SafeValue(),
+                                       MajorVersion = hostRet.Element("MajorVersion").SafeValue(),
+                                       MinorVersion = hostRet.Element("MinorVersion").SafeValue(),
+                                       Country = hostRet.Element("Country").SafeValue(),
                                        MaxSupportedQBXMLVersion = maxSupportedQBXMLVersion
                                    };
 
-            foreach (var comp in productInfoItems)
+            foreach (var productInfo in productInfoItems)
             {
-                _dataSet.ProductInfo.AddProductInfoRow(comp.ProductName, comp.MajorVersion, comp.MinorVersion, comp.Country, comp.MaxSupportedQBXMLVersion);
+                _dataSet.ProductInfo.AddProductInfoRow(productInfo.ProductName, productInfo.MajorVersion, productInfo.MinorVersion, productInfo.Country, productInfo.MaxSupportedQBXMLVersion);
             }
         }
 
@@ -58,7 +55,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
 
             var txnId = "";
 
-            var excludedAccNumbers = new string[] { "1401000", "1415000", "44050", "44060", "44080", "5300001", "5300002", "53901", "53905", "53906", "53915", "53917" };
+            var includedAccountNumbers = new string[] { "1401000", "1415000", "44050", "44060", "44080", "5300001", "5300002", "53901", "53905", "53906", "53915", "53917" };
 
             foreach (var reportDataRow in reportDataRowItems)
             {
@@ -68,16 +65,16 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     // TxnID of an earlier row.
                     txnId = "";
                     var inventoryRow = _dataSet.Tables[_dataSet.Inventory.TableName].NewRow();
-                    foreach (var row in reportDataRow.Elements("ColData"))
+                    foreach (var colData in reportDataRow.Elements("ColData"))
                     {
-                        var colId = row.Attribute("colID").SafeValue();
+                        var colId = colData.Attribute("colID").SafeValue();
                         // Columns typed "Blank" are skipped. A colID missing from columnNames
                         // throws KeyNotFoundException, which drops the whole row.
                         if (columnNames[colId] != "Blank")
                         {
                             if (columnNames[colId] == "Item")
                             {
-                                var item = row.Attribute("value")?.SafeValue();
+                                var item = colData.Attribute("value")?.SafeValue();
                                 // Text before the first "(" minus the character preceding it
                                 // becomes Item, so "Widget (Blue)" gives "Widget". A value with no
                                 // "(" is kept whole; a null value throws here and the row is
@@ -87,13 +84,13 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                             }
                             else if (columnNames[colId] == "Account")
                             {
-                                var account = row.Attribute("value")?.SafeValue();
+                                var account = colData.Attribute("value")?.SafeValue();
                                 // Only the text before the first space is kept, so the account
                                 // number can be matched against the filter below.
                                 inventoryRow["Account"] = string.IsNullOrEmpty(account) ? "" : account.IndexOf(" ") == -1 ? account : account.Substring(0, account.IndexOf(" "));
                             }
                             else
-                                inventoryRow[columnNames[colId]] = row.Attribute("value")?.SafeValue();
+                                inventoryRow[columnNames[colId]] = colData.Attribute("value")?.SafeValue();
                         } 
                     }
 
@@ -104,7 +101,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     // Only rows whose account is in the list or starts with "4200" or "4205" are
                     // added; every other row is dropped. The account was already cut at its first
                     // space, so "4200100 Sales" is matched as "4200100".
-                    if (excludedAccNumbers.Contains(accountNumber) | accountNumber.StartsWith("4200") | accountNumber.StartsWith("4205"))
+                    if (includedAccountNumbers.Contains(accountNumber) | accountNumber.StartsWith("4200") | accountNumber.StartsWith("4205"))
                     {
                         inventoryRow["Processed"] = "0";
                         _dataSet.Tables[_dataSet.Inventory.TableName].Rows.Add(inventoryRow);
@@ -114,7 +111,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 {
                     // The failure is only logged at Info level, and the loop goes on with the next
                     // row.
-                    LogManager.Instance.Info($"Error in PopulateInventoryTableItems method while reading GeneralDetailReportQueryRq response and writing into Inventory table. TxnID: {txnId} Error description -  {ex.Message} ");
+                    EnvironmentStorageLogger.Instance.Info($"Error in PopulateInventoryTableItems method while reading GeneralDetailReportQueryRq response and writing into Inventory table. TxnID: {txnId} Error description -  {ex.Message} ");
                 }
             }
 
@@ -141,7 +138,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             }
 
             //This appends an occurrence count (after the quantity for inventory transfers) to TxnJoinID so rows of the same transaction and item get unique IDs
-            var txnJoinIdArray = new List<string>();
+            var txnJoinIds = new List<string>();
             foreach (DataRow row in _dataSet.Inventory.Rows)
             {
                 if ((row["TxnType"]?.ToString() ?? "") == "Inventory Transfer")
@@ -149,9 +146,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     // An Inventory Transfer key has its quantity before the count, e.g.
                     // "T1-Widget-Q5-1", as the transfer's line items are keyed.
                     string txnJoinID = $"{(row["TxnID"]?.ToString() ?? "")}-{(row["Item"]?.ToString() ?? "")}-{"Q" + row["Quantity"]?.ToString()}";
-                    txnJoinIdArray.Add(txnJoinID);
-                    var countofTxn = txnJoinIdArray.Count(i => i == txnJoinID);
-                    row["TxnJoinID"] = $"{txnJoinID}-{countofTxn}";
+                    txnJoinIds.Add(txnJoinID);
+                    var idCount = txnJoinIds.Count(i => i == txnJoinID);
+                    row["TxnJoinID"] = $"{txnJoinID}-{idCount}";
                 }
                 else if ((row["TxnType"]?.ToString() ?? "") == "Item Receipt")
                 {
@@ -160,9 +157,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     // e.g. "T1-WidgetQ5-2" for the second line with the same ID, item and
                     // quantity.
                     txnJoinID = txnJoinID + "Q" + row["Quantity"]?.ToString();
-                    txnJoinIdArray.Add(txnJoinID);
-                    var countofTxn = txnJoinIdArray.Count(i => i == txnJoinID);
-                    row["TxnJoinID"] = $"{txnJoinID}-{countofTxn}";
+                    txnJoinIds.Add(txnJoinID);
+                    var idCount = txnJoinIds.Count(i => i == txnJoinID);
+                    row["TxnJoinID"] = $"{txnJoinID}-{idCount}";
                 }
                 else
                 {
@@ -170,9 +167,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     // gets "T1-Widget-1" and the second gets "T1-Widget-2". The result depends on
                     // row order.
                     string txnJoinID = $"{(row["TxnID"]?.ToString() ?? "")}-{(row["Item"]?.ToString() ?? "")}";
-                    txnJoinIdArray.Add(txnJoinID);
-                    var countofTxn = txnJoinIdArray.Count(i => i == txnJoinID);
-                    row["TxnJoinID"] = $"{txnJoinID}-{countofTxn}";
+                    txnJoinIds.Add(txnJoinID);
+                    var idCount = txnJoinIds.Count(i => i == txnJoinID);
+                    row["TxnJoinID"] = $"{txnJoinID}-{idCount}";
                 }
             }
         }
@@ -194,12 +191,12 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             foreach (var reportDataRow in reportDataRowItems)
             {
                 var inventoryRow = _dataSet.Tables[_dataSet.Inventory.TableName].NewRow();
-                foreach (var row in reportDataRow.Elements("ColData"))
+                foreach (var colData in reportDataRow.Elements("ColData"))
                 {
-                    var colId = row.Attribute("colID").SafeValue();
+                    var colId = colData.Attribute("colID").SafeValue();
                     // Every column is copied, including "Blank" ones; a colID not in columnNames
                     // throws, and this method has no catch.
-                    inventoryRow[columnNames[colId]] = row.Attribute("value").SafeValue();
+                    inventoryRow[columnNames[colId]] = colData.Attribute("value").SafeValue();
                 }
 
                 // Rows without a TxnID are never added.
@@ -212,8 +209,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     int l = item.IndexOf(" (");
                     if (l != -1)
                     {
-                        var x = item.Substring(0, l);
-                        inventoryRow["Item"] = x;
+                        inventoryRow["Item"] = item.Substring(0, l);
                         _dataSet.Tables[_dataSet.Inventory.TableName].Rows.Add(inventoryRow);
                     }
                 }
@@ -221,13 +217,13 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
 
             // Keys are numbered across every row in the Inventory table, including rows added by
             // earlier calls.
-            var txnJoinIdArray = new List<string>();
+            var txnJoinIds = new List<string>();
             foreach (DataRow row in _dataSet.Inventory.Rows)
             {
                 string txnJoinID = $"{(row["TxnID"]?.ToString() ?? "")}-{(row["Item"]?.ToString() ?? "")}";
-                txnJoinIdArray.Add(txnJoinID);
-                var countofTxn = txnJoinIdArray.Count(i => i == txnJoinID);
-                row["TxnJoinID"] = $"{txnJoinID}-{countofTxn}";
+                txnJoinIds.Add(txnJoinID);
+                var idCount = txnJoinIds.Count(i => i == txnJoinID);
+                row["TxnJoinID"] = $"{txnJoinID}-{idCount}";
             }
 
         }
