@@ -1,12 +1,9 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Windows.Forms;
 using System.Xml.Linq;
-using Interop.QBXMLRP2;
 using SOLRENEX.PELTALIN.Client.Business.Common;
 using SOLRENEX.PELTALIN.Client.Business.DataSets;
-using SOLRENEX.PELTALIN.Resources;
 
 namespace SOLRENEX.PELTALIN.Client.Business.BL
 {
@@ -48,7 +45,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             // With no company row, the company name is stored as an empty string rather than null.
             var company = _dataSet.Company?.FirstOrDefault();
             var localCompanyName = company == null ? "" : company.CompanyName;
-            var localStoreNumber = CredentialManager.Instance().UserName;
             int recordCount = 0;
             foreach (var comRow in combinedQuery)
             {
@@ -86,10 +82,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             }
             
             //Create summary row
-            var summaryRow = GetSummaryRow();
             // This counts only rows added by this call, not rows that were already in
             // InventoryOutput.
-            summaryRow.Inventory_Transaction_Count = recordCount;
+            GetSummaryRow().Inventory_Transaction_Count = recordCount;
         }
 
         private void PopulateCommitmentOutputTable()
@@ -103,21 +98,21 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
         }
         private void PopulateItemReceiptTableItemsForCommitments()
         {
-            var elems = from element in _responseElement.Descendants().Elements("ItemReceiptQueryRs").Elements("ItemReceiptRet") select element;
+            var itemReceipts = from element in _responseElement.Descendants().Elements("ItemReceiptQueryRs").Elements("ItemReceiptRet") select element;
             // This keeps the last TxnID read so the catch blocks can log it. TxnLineID is never
             // assigned, so its logged value is always empty.
-            var TxnID = "";
-            var TxnLineID = "";
-            foreach (XElement elem in elems)
+            var lastTxnID = "";
+            var lastTxnLineID = "";
+            foreach (XElement itemReceipt in itemReceipts)
             {
                 try
                 {
                     //Get values for IR
-                    var TxnDate = elem.Element("TxnDate").SafeValue();
-                    var txnID = elem.Element("TxnID").SafeValue();
-                    TxnID = txnID;
-                    var linkedTxnTxnDate = elem.Element("LinkedTxn")?.SafeChildValue("TxnDate");
-                    var convertedTxnDate = DateTime.Parse(TxnDate);
+                    var txnDate = itemReceipt.Element("TxnDate").SafeValue();
+                    var txnID = itemReceipt.Element("TxnID").SafeValue();
+                    lastTxnID = txnID;
+                    var linkedTxnTxnDate = itemReceipt.Element("LinkedTxn")?.SafeChildValue("TxnDate");
+                    var convertedTxnDate = DateTime.Parse(txnDate);
                     // Window check: the receipt must be dated on or after the first of the current
                     // month, and its linked transaction on or before the last day of the previous
                     // month. For example, if today is the 15th, AddDays(-14) gives the 1st and
@@ -126,12 +121,12 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     // the whole receipt.
                     if (convertedTxnDate >= DateTime.Today.AddDays(-DateTime.Today.Day + 1) && DateTime.Parse(linkedTxnTxnDate) <= DateTime.Today.AddDays(-DateTime.Today.Day))
                     {
-                        var RefNumber = elem.Element("RefNumber").SafeValue();
-                        var VendorRefFullName = elem.Element("VendorRef")?.SafeChildValue("FullName");
-                        var CurrencyListID = elem.Element("CurrencyRef")?.SafeChildValue("ListID");                       
-                        var linkedTxnTxnType = elem.Element("LinkedTxn")?.SafeChildValue("TxnType");
-                        var linkedTxnRefNumber = elem.Element("LinkedTxn")?.SafeChildValue("RefNumber");                       
-                        foreach (XElement itemLine in elem.Elements("ItemLineRet"))
+                        var refNumber = itemReceipt.Element("RefNumber").SafeValue();
+                        var vendorRefFullName = itemReceipt.Element("VendorRef")?.SafeChildValue("FullName");
+                        var currencyListID = itemReceipt.Element("CurrencyRef")?.SafeChildValue("ListID");                       
+                        var linkedTxnTxnType = itemReceipt.Element("LinkedTxn")?.SafeChildValue("TxnType");
+                        var linkedTxnRefNumber = itemReceipt.Element("LinkedTxn")?.SafeChildValue("RefNumber");                       
+                        foreach (XElement itemLine in itemReceipt.Elements("ItemLineRet"))
                         {
                             try
                             {
@@ -140,10 +135,10 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                 var row = _dataSet.Tables[_dataSet.ItemReceipt.TableName].NewRow();
                                 //Set IR values
                                 row["TxnID"] = txnID;
-                                row["TxnDate"] = TxnDate;
-                                row["RefNumber"] = RefNumber;
-                                row["VendorRefFullName"] = VendorRefFullName;
-                                row["LocalCurrency"] = CurrencyListID;
+                                row["TxnDate"] = txnDate;
+                                row["RefNumber"] = refNumber;
+                                row["VendorRefFullName"] = vendorRefFullName;
+                                row["LocalCurrency"] = currencyListID;
                                 row["linkedTxnTxnDate"] = linkedTxnTxnDate;
                                 row["linkedTxnTxnType"] = linkedTxnTxnType;
                                 row["linkedTxnRefNumber"] = linkedTxnRefNumber;
@@ -157,17 +152,17 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                 row["Amount"] = itemLine.Element("Amount").SafeValue();                                
                                 _dataSet.Tables[_dataSet.ItemReceipt.TableName].Rows.Add(row);
                             }
-                            catch (Exception ex2)
+                            catch (Exception ex)
                             {
-                                EnvironmentStorageLogger.Instance.Info($"Error in PopulateItemReceiptTableItemsForCommitments method while reading ItemReceiptQueryRs and writing into ItemReceipt table. TxnID: {TxnID} TxnLineID {TxnLineID} Error description -  {ex2.Message} ");
+                                EnvironmentStorageLogger.Instance.Info($"Error in PopulateItemReceiptTableItemsForCommitments method while reading ItemReceiptQueryRs and writing into ItemReceipt table. TxnID: {lastTxnID} TxnLineID {lastTxnLineID} Error description -  {ex.Message} ");
 
                             }
                         }
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    EnvironmentStorageLogger.Instance.Info($"Error in PopulateItemReceiptTableItemsForCommitments method while reading ItemReceiptQueryRs and writing into ItemReceipt table. TxnID: {TxnID} Error description -  {ex2.Message} ");
+                    EnvironmentStorageLogger.Instance.Info($"Error in PopulateItemReceiptTableItemsForCommitments method while reading ItemReceiptQueryRs and writing into ItemReceipt table. TxnID: {lastTxnID} Error description -  {ex.Message} ");
                 }
 
             }
