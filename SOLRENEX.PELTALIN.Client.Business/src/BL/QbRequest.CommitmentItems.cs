@@ -1,7 +1,6 @@
 namespace SOLRENEX.PELTALIN.Client.Business.BL
 {
     using DataSets;
-    using Interop.QBXMLRP2;
     using SOLRENEX.PELTALIN.Client.Business.Common;
     using System;
     using System.Data;
@@ -11,8 +10,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
     {
         private void PopulateItemTableItemsForCommitments()
         {
-            var items = _responseElement.Descendants().Elements("ItemQueryRs").Elements()
-                .Select(element => element);
+            var items = _responseElement.Descendants().Elements("ItemQueryRs").Elements();
             var itemListId = "";
             foreach (XElement element in items)
             {

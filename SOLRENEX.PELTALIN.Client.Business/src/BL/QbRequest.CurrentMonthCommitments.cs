@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Xml.XPath;
 
 using SOLRENEX.PELTALIN.Client.Business.DataSets;
 
@@ -14,14 +13,14 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             // The item join is an inner join, so a receipt line whose item name matches no item
             // row is dropped. Currency and both accounts are left joins and come out null when
             // there is no match.
-            var fincoll = (from i in _dataSet.ItemReceipt
+            var commitments = (from i in _dataSet.ItemReceipt
                            join j in _dataSet.Item on i.ItemLineItemRefFullName equals j.FullName
-                           join k in _dataSet.Currency on i?.LocalCurrency equals k.ListID into itemrecjoin
-                           from itm in itemrecjoin.DefaultIfEmpty()
+                           join k in _dataSet.Currency on i?.LocalCurrency equals k.ListID into currencyMatches
+                           from currency in currencyMatches.DefaultIfEmpty()
                            join l in _dataSet.Account on j.SalesAndPurchaseExpenseAccountRefListID equals l.ListID into expjoin
                            from exp in expjoin.DefaultIfEmpty()
-                           join n in _dataSet.Account on j.SalesOrPurchaseAccountRefListID equals n.ListID into itmacc
-                           from inc in itmacc.DefaultIfEmpty()
+                           join n in _dataSet.Account on j.SalesOrPurchaseAccountRefListID equals n.ListID into incomeAccountMatches
+                           from inc in incomeAccountMatches.DefaultIfEmpty()
                            select new
                            {
                                PODate = i.linkedTxnTxnDate,
@@ -37,38 +36,38 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                ItemType = i.ItemLineItemType,
                                Class = i.ItemLineClassRefFullName,
                                CommitmentAmount = (i.CostLinkTxnLineID == null && (i.ItemLineItemRefFullName.EndsWith("-US") || i.ItemLineItemRefFullName.EndsWith("-CAN") || i.ItemLineItemRefFullName.EndsWith("-MEX"))) ? (Math.Round((i.Amount ?? 0.00m) * 1.10m, 2)).ToString(CultureInfo.InvariantCulture) : ((i.Amount ?? 0.00m) > 0.00m ? i.Amount.Value.ToString(CultureInfo.InvariantCulture) : "1.00"),
-                               LocalCurrency = itm?.Name,
+                               LocalCurrency = currency?.Name,
                                Account = exp?.FullName,
                                IncomeAccount = inc?.FullName
                            });
             // With no company row, every output row gets an empty company name.
-            var compName = _dataSet.Company.FirstOrDefault();
-            var quickBookCompanyName = compName == null ? "" : compName.CompanyName;
+            var companyRow = _dataSet.Company.FirstOrDefault();
+            var companyName = companyRow == null ? "" : companyRow.CompanyName;
             // The query runs lazily, once, inside this loop.
-            foreach (var fincollline in fincoll)
+            foreach (var commitment in commitments)
             {
-                _dataSet.CommitmentOutput.AddCommitmentOutputRow(quickBookCompanyName,
-                            fincollline.PODate ?? "",
-                            fincollline.PONumber ?? "",
-                            fincollline.AccountingUnit ?? "",
-                            fincollline?.IRDate,
-                            fincollline?.IRNumber,
-                            fincollline.Vendor ?? "",
-                    string.IsNullOrEmpty(fincollline.IRMemo) ? "" : fincollline.IRMemo.Replace("'", "`"),
+                _dataSet.CommitmentOutput.AddCommitmentOutputRow(companyName,
+                            commitment.PODate ?? "",
+                            commitment.PONumber ?? "",
+                            commitment.AccountingUnit ?? "",
+                            commitment?.IRDate,
+                            commitment?.IRNumber,
+                            commitment.Vendor ?? "",
+                    string.IsNullOrEmpty(commitment.IRMemo) ? "" : commitment.IRMemo.Replace("'", "`"),
                     null,
                     null,
                     null,
-                            fincollline.QuantityReceived ?? "0.00",
+                            commitment.QuantityReceived ?? "0.00",
                             null,
                             null,
-                            fincollline.Item ?? "",
-                    string.IsNullOrEmpty(fincollline.ItemDesc) ? "" : fincollline.ItemDesc.Replace("'", "`"),
-                            fincollline.ItemType ?? "",
-                            fincollline.Class ?? "",
-                            fincollline.CommitmentAmount ?? "0.00",
-                            fincollline?.LocalCurrency ?? "",
-                            fincollline?.Account ?? "",
-                            fincollline?.IncomeAccount ?? "",
+                            commitment.Item ?? "",
+                    string.IsNullOrEmpty(commitment.ItemDesc) ? "" : commitment.ItemDesc.Replace("'", "`"),
+                            commitment.ItemType ?? "",
+                            commitment.Class ?? "",
+                            commitment.CommitmentAmount ?? "0.00",
+                            commitment?.LocalCurrency ?? "",
+                            commitment?.Account ?? "",
+                            commitment?.IncomeAccount ?? "",
                             "");
             }
         }

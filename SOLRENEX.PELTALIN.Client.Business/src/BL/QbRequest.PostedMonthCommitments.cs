@@ -28,26 +28,26 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     _dataSet.Currency,
                     c => c.x?.Currency,
                     currency => currency.ListID,
-                    (c, itemrecjoin) => new { c, itemrecjoin })
+                    (c, currencyMatches) => new { c, currencyMatches })
                 .SelectMany(
-                    c => c.itemrecjoin.DefaultIfEmpty(),
-                    (c, itm) => new { c, itm })
+                    c => c.currencyMatches.DefaultIfEmpty(),
+                    (c, currency) => new { c, currency })
                 .GroupJoin(
                     _dataSet.Account,
                     c => c.c.c.y.SalesAndPurchaseExpenseAccountRefListID,
                     acc => acc.ListID,
-                    (c, expacc) => new { c, expacc })
+                    (c, expenseAccountMatches) => new { c, expenseAccountMatches })
                 .SelectMany(
-                    c => c.expacc.DefaultIfEmpty(),
-                    (c, exp) => new { c, exp })
+                    c => c.expenseAccountMatches.DefaultIfEmpty(),
+                    (c, expenseAccount) => new { c, expenseAccount })
                 .GroupJoin(
                     _dataSet.Account,
                     c => c.c.c.c.c.y.SalesOrPurchaseAccountRefListID,
                     acc1 => acc1.ListID,
-                    (c, itmacc) => new { c, itmacc })
+                    (c, incomeAccountMatches) => new { c, incomeAccountMatches })
                 .SelectMany(
-                    c => c.itmacc.DefaultIfEmpty(),
-                    (c, i) =>
+                    c => c.incomeAccountMatches.DefaultIfEmpty(),
+                    (c, incomeAccount) =>
                         new
                         {
                             TxnDate = c.c.c.c.c.c.x.TxnDate,
@@ -65,20 +65,19 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                             ItemType = c.c.c.c.c.c.y.Type,
                             Class = c.c.c.c.c.c.x.Class,
                             CommitmentAmount = c.c.c.c.c.c.x.CommitmentAmount,
-                            Currency = c.c.c.c.itm?.Name,
-                            Account = c.c.exp?.AccountType,
-                            IncomeAccount = i?.AccountType,
+                            Currency = c.c.c.c.currency?.Name,
+                            Account = c.c.expenseAccount?.AccountType,
+                            IncomeAccount = incomeAccount?.AccountType,
                             ExchangeRate = c.c.c.c.c.c.x.ExchangeRate
                         });
 
             // If there is no company row, every output row gets an empty company name instead of
             // failing.
-            var companyinfo = _dataSet.Company.FirstOrDefault();
-            var company = companyinfo == null ? "" : companyinfo.CompanyName;
+            var companyRow = _dataSet.Company.FirstOrDefault();
+            var companyName = companyRow == null ? "" : companyRow.CompanyName;
             // Sorting by RefNumber fixes the order of the output rows. ToList runs the join chain
             // only once, before rows are added.
-            var resultset1 = resultset.OrderBy(t => t.RefNumber).ToList();
-            foreach (var rec in resultset1)
+            foreach (var rec in resultset.OrderBy(t => t.RefNumber).ToList())
             {
                 // The open quantity is Quantity minus QuantityReceived, with an empty or null
                 // value counted as 0.00. For example, 10 ordered and 4 received gives 6.
@@ -86,7 +85,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 // text that is not a number, which stops the whole run. Apostrophes in Memo and
                 // ItemDesc become backticks, and missing text fields become empty strings.
                 _dataSet.CommitmentOutput.AddCommitmentOutputRow(
-                        company,
+                        companyName,
                         rec.TxnDate ?? "",
                         rec.RefNumber ?? "",
                         rec.AccountingUnit ?? "",
