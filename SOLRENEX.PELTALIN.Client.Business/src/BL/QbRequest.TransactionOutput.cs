@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Xml.Linq;
 using SOLRENEX.PELTALIN.Client.Business.Common;
 using SOLRENEX.PELTALIN.Client.Business.DataSets;
@@ -14,13 +13,13 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
         private void AddTransactionsToOutput()
         {
             // The Company join is an inner join, so a transaction whose CompanyID has no Company
-            // row never reaches the output. The Item join is a left join, so trn1 is null when no
+            // row never reaches the output. The Item join is a left join, so item is null when no
             // item matches and ItemType becomes "".
             var rows = from t in _dataSet.Transaction
                        join c in _dataSet.Company on t.CompanyID equals c.CompanyID
                        join i in _dataSet.Item on t.Item equals i.Name
-                       into txn1
-                       from trn1 in txn1.DefaultIfEmpty()
+                       into itemMatches
+                       from item in itemMatches.DefaultIfEmpty()
                        select new
                        {
                            CompanyName = (null == c ? "" : c.CompanyName),
@@ -41,7 +40,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                            ExchangeRate = null == t ? "" : t.ExchangeRate,
                            Errors = "",
                            Item = t.Item,
-                           ItemType = (null == trn1 ? "" : trn1.Type),
+                           ItemType = (null == item ? "" : item.Type),
                        };
 
 
@@ -77,8 +76,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                 + r.TxnNumber + " and with RefNumber " + r.RefNumber + " is " + r.Amount + ".");
                     continue;
                 }
-                var date = r.Date;
-                var txnTime = r.ModifiedTime; 
                 
                 var splitClass = r.Class.Split(':');
                 // Only the last ':' segment of the class path is kept. For example,
@@ -86,45 +83,43 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 var classNumber = splitClass[splitClass.Length - 1];
 
                 // match query results with output
-                var txn1Account = _dataSet.Account.FindByAccountNumber(r.AccountNumber);
+                var account = _dataSet.Account.FindByAccountNumber(r.AccountNumber);
                 // When no account row carries this number, the fallback looks for an account whose
                 // last ':' segment of FullName equals the number.
-                if (txn1Account == null)
+                if (account == null)
                 {
-                    var txn1 = r;
-
                     // For Bill or Check transactions named "Sales Tax" or "Tax", the filter
                     // compares FullName to ParentFullName instead of to itself. Otherwise every
                     // account is a candidate.
-                    var res = _dataSet.Account.Where(t => t.FullName == (((txn1.TxnType == "Bill" || txn1.TxnType == "Check") && (txn1.Name == "Sales Tax" || txn1.Name == "Tax")) ? t.ParentFullName : t.FullName)).ToList();
-                    foreach (var re in res)
+                    var candidates = _dataSet.Account.Where(t => t.FullName == (((r.TxnType == "Bill" || r.TxnType == "Check") && (r.Name == "Sales Tax" || r.Name == "Tax")) ? t.ParentFullName : t.FullName)).ToList();
+                    foreach (var candidate in candidates)
                     {
-                        var childAccount = re.FullName.Split(':');
+                        var childAccount = candidate.FullName.Split(':');
                         // There is no break, so if several candidates end with the same segment,
                         // the last one in table order wins.
-                        if (childAccount[childAccount.Length - 1] == r.AccountNumber) txn1Account = re;
+                        if (childAccount[childAccount.Length - 1] == r.AccountNumber) account = candidate;
                     }
                 }
 
                 // The rollup is resolved before the placeholder below is created. An unmatched
                 // account therefore yields a null rollup, which then gets its own placeholder with
                 // the same number.
-                var txn1RollupAccount = GetRollupAccountRow(txn1Account);
+                var rollupAccount = GetRollupAccountRow(account);
 
-                if (txn1Account == null)
+                if (account == null)
                 {
                     // The placeholder row is never added to the Account table. It only supplies
                     // the number, and default type, ListID and sublevel, to the output row.
-                    txn1Account = _dataSet.Account.NewAccountRow();
-                    txn1Account.AccountNumber = r.AccountNumber;
+                    account = _dataSet.Account.NewAccountRow();
+                    account.AccountNumber = r.AccountNumber;
                 }
-                if (txn1RollupAccount == null)
+                if (rollupAccount == null)
                 {
-                    txn1RollupAccount = _dataSet.Account.NewAccountRow();
-                    txn1RollupAccount.AccountNumber = r.AccountNumber;
+                    rollupAccount = _dataSet.Account.NewAccountRow();
+                    rollupAccount.AccountNumber = r.AccountNumber;
                 }
 
-                var txn1Amount = r.Amount;
+                var outputAmount = r.Amount;
                 // The rate is tested as text, so only the exact strings "1" and "0" skip
                 // conversion. A value such as "1.00" is still divided.
                 if (!string.IsNullOrEmpty(r.ExchangeRate) && r.ExchangeRate != "1" && r.ExchangeRate != "0")
@@ -142,15 +137,15 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     }
                     // Math.Round on a decimal rounds half to even, so 0.125 becomes 0.12. Like
                     // QuickBooks' own numbers, the string has a decimal point on any machine.
-                    txn1Amount = string.Format(CultureInfo.InvariantCulture, "{0}",Math.Round(foreignRev,2));
+                    outputAmount = string.Format(CultureInfo.InvariantCulture, "{0}",Math.Round(foreignRev,2));
                 }
 
-                _dataSet.Output.AddOutputRow(r.CompanyName, date, classNumber, r.Memo,
-                   txn1Amount, r.RefNumber, r.Name, r.SourceName, txnTime, r.TxnNumber,
-                   r.TxnID, r.TxnType, txn1Account.AccountNumber, txn1Account.AccountType,
-                   txn1Account.ListID, txn1Account.Sublevel.ToString(CultureInfo.InvariantCulture), r.Errors,
-                   r.AccountFullName, txn1RollupAccount.AccountNumber, txn1RollupAccount.AccountType,
-                   txn1RollupAccount.Sublevel.ToString(CultureInfo.InvariantCulture), false, r.Currency, 
+                _dataSet.Output.AddOutputRow(r.CompanyName, r.Date, classNumber, r.Memo,
+                   outputAmount, r.RefNumber, r.Name, r.SourceName, r.ModifiedTime, r.TxnNumber,
+                   r.TxnID, r.TxnType, account.AccountNumber, account.AccountType,
+                   account.ListID, account.Sublevel.ToString(CultureInfo.InvariantCulture), r.Errors,
+                   r.AccountFullName, rollupAccount.AccountNumber, rollupAccount.AccountType,
+                   rollupAccount.Sublevel.ToString(CultureInfo.InvariantCulture), false, r.Currency, 
                    r.ExchangeRate, r.Item, r.ItemType);
             }
 
@@ -174,8 +169,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                         new XAttribute("onError", "stopOnError"))));
 
             _queries.Clear();
-
-            var r = new QbRequest();
 
             // The request ID is the query count after Clear, so this single query is numbered "0".
             var txnQuery = new QbQuery(QBXmlQueryType.TransactionQueryRq, _queries.Count().ToString(CultureInfo.InvariantCulture));
@@ -255,8 +248,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                                 + r.TxnNumber + " and with RefNumber " + r.RefNumber + " is " + r.Amount + ".");
                     continue;
                 }
-                var date = r.Date;
-                var txnDate = r.ModifiedTime;
 
                 var splitClass = r.Class.Split(':');
                 var classNumber = splitClass[splitClass.Length - 1];
@@ -277,7 +268,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     rollupAccount = _dataSet.Account.NewAccountRow();
                     rollupAccount.AccountNumber = r.AccountNumber;
                 }
-                var rAmount = r.Amount;
+                var outputAmount = r.Amount;
                 if (!string.IsNullOrEmpty(r.ExchangeRate) && r.ExchangeRate != "1" && r.ExchangeRate != "0")
                 {
                     var er = decimal.Parse(r.ExchangeRate, CultureInfo.InvariantCulture);
@@ -287,11 +278,11 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     {
                         foreignRev = 0;
                     }
-                    rAmount = string.Format(CultureInfo.InvariantCulture, "{0}", Math.Round(foreignRev, 2));
+                    outputAmount = string.Format(CultureInfo.InvariantCulture, "{0}", Math.Round(foreignRev, 2));
                 }
                 // The true flag marks the row as backposted. The transaction pass passes false.
-                var outputRow = _dataSet.Output.AddOutputRow(r.CompanyName, date, classNumber, r.Memo,
-                    rAmount, r.RefNumber, r.Name, r.SourceName, txnDate, r.TxnNumber,
+                var outputRow = _dataSet.Output.AddOutputRow(r.CompanyName, r.Date, classNumber, r.Memo,
+                    outputAmount, r.RefNumber, r.Name, r.SourceName, r.ModifiedTime, r.TxnNumber,
                     r.TxnID, r.TxnType, account.AccountNumber, account.AccountType,
                     account.ListID, account.Sublevel.ToString(CultureInfo.InvariantCulture), r.Errors, r.AccountFullName,
                     rollupAccount.AccountNumber, rollupAccount.AccountType,
@@ -492,12 +483,12 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             if (!invoice.Elements("DataExtRet").Any()) return string.Empty;
             var customFields = new XElement("CustomFields");
 
-            foreach (var df in invoice.Elements("DataExtRet"))
+            foreach (var dataExt in invoice.Elements("DataExtRet"))
             {
                 customFields.Add(new XElement("CustomField",
-                    new XElement("Name", df.Element("DataExtName").SafeValue()),
-                     new XElement("Type", df.Element("DataExtType").SafeValue()),
-                      new XElement("Value", df.Element("DataExtValue").SafeValue())
+                    new XElement("Name", dataExt.Element("DataExtName").SafeValue()),
+                     new XElement("Type", dataExt.Element("DataExtType").SafeValue()),
+                      new XElement("Value", dataExt.Element("DataExtValue").SafeValue())
                       ));
 
             }
