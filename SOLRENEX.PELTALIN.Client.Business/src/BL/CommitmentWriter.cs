@@ -197,9 +197,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
         /// </summary>
         public static string GenerateOutputFileName()
         {
-            string extention = (UseFileCompression) ? "-commitment.csv.gz" : "-commitment.csv";
+            string extension = (UseFileCompression) ? "-commitment.csv.gz" : "-commitment.csv";
 
-            return System.Guid.NewGuid().ToString() + extention;
+            return System.Guid.NewGuid().ToString() + extension;
         }
     }
 }

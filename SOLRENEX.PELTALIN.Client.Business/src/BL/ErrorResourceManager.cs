@@ -23,21 +23,16 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
         /// </summary>
         public ErrorMessage GetErrorMessageFromErrorCode(string errorCode)
         {
-            ErrorMessage errorMessage;
-
             string errorTypeKey = _errorTypePrefix + errorCode;
             string errorNameKey = _errorNamePrefix + errorCode;
             string errorDescriptionKey = _errorDescriptionPrefix + errorCode;
 
-            errorMessage = new ErrorMessage
+            return new ErrorMessage
             {
                 Name = _resManager.GetString(errorNameKey),
                 Description = _resManager.GetString(errorDescriptionKey),
                 Type = _resManager.GetString(errorTypeKey)
             };
-
-
-            return errorMessage;
         }
 	}
 }

@@ -185,9 +185,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
         /// </summary>
         public static string GenerateOutputFileName()
         {
-            string extention = (UseFileCompression) ? "-inventory.csv.gz" : "-inventory.csv";
+            string extension = (UseFileCompression) ? "-inventory.csv.gz" : "-inventory.csv";
 
-            return System.Guid.NewGuid().ToString() + extention;
+            return System.Guid.NewGuid().ToString() + extension;
         }
     }
 }

@@ -88,19 +88,19 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             // Read once so the stream choice below matches the .gz or .csv extension
             // GenerateOutputFileName picked, even if the setting changes in between.
             var useFileCompression = UseFileCompression;
-            var factory = ObjectFactory.GetInstance<IFileStorageLocater>();
-            var outputPath = factory.GetFilePath(outputFileName);
+            var fileLocator = ObjectFactory.GetInstance<IFileStorageLocater>();
+            var outputPath = fileLocator.GetFilePath(outputFileName);
 
             // Append mode creates the file if needed; with a new GUID name it starts empty.
-            using (var _outputFile = new FileStream(outputPath, FileMode.Append, FileAccess.Write))
+            using (var fileStream = new FileStream(outputPath, FileMode.Append, FileAccess.Write))
             {
                 if (useFileCompression)
                 {
                     // The GZipStream has to be disposed before the FileStream, or the gzip trailer
                     // is never written and the file is truncated.
-                    using (var compressedFile = new GZipStream(_outputFile, CompressionMode.Compress))
+                    using (var zipStream = new GZipStream(fileStream, CompressionMode.Compress))
                     {
-                        using (var writer = new OutputWriter(compressedFile))
+                        using (var writer = new OutputWriter(zipStream))
                         {
                             WriteHeaderRow(writer, outputTable);
                             WriteItemRow(writer, outputTable);
@@ -111,7 +111,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 }
                 else
                 {
-                    using (var writer = new OutputWriter(_outputFile))
+                    using (var writer = new OutputWriter(fileStream))
                     {
                         WriteHeaderRow(writer, outputTable);
                         WriteItemRow(writer, outputTable);
@@ -120,7 +120,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     }
                 }
 
-                _outputFile.Close();
+                fileStream.Close();
             }
             return outputFileName;
         }
@@ -173,7 +173,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
         {
             try
             {
-                EnvironmentStorageLogger.Instance.Info(string.Format("WriteOutput starts"));
+                EnvironmentStorageLogger.Instance.Info("WriteOutput starts");
 
                 foreach (QBDataSet.OutputRow row in outputTable.Rows)
                     writer.WriteOutput(new OutputLine(row));
@@ -186,9 +186,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
         /// </summary>
         public static string GenerateOutputFileName()
         {
-            string lastFourWordsOfOutputFileName = UseFileCompression ? "_output.csv.gz" : "_output.csv";
+            string fileNameSuffix = UseFileCompression ? "_output.csv.gz" : "_output.csv";
 
-            return Guid.NewGuid().ToString() + lastFourWordsOfOutputFileName;
+            return Guid.NewGuid().ToString() + fileNameSuffix;
         }
     }
 }

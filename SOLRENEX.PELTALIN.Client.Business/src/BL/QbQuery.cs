@@ -152,10 +152,10 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
 		{
 			if (fromDate != null || toDate != null)
 			{
-				XElement _dateRange = new XElement("ReportPeriod",
+				XElement dateRange = new XElement("ReportPeriod",
 					fromDate != null ? new XElement("FromReportDate", FormatDate(fromDate)) : null,
 					toDate != null ? new XElement("ToReportDate", FormatDate(toDate)) : null);
-				_queryElement.Element(reportType).AddAfterSelf(_dateRange);
+				_queryElement.Element(reportType).AddAfterSelf(dateRange);
 			}
 		}
 
@@ -165,9 +165,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
 		/// </summary>
 		internal void AddReportItemFilter()
 		{
-			XElement _itemFilter = new XElement("ReportItemFilter", 
+			XElement itemFilter = new XElement("ReportItemFilter", 
 							new XElement("ItemTypeFilter", "InventoryAndAssembly"));
-			_queryElement.Element("ReportPeriod").AddAfterSelf(_itemFilter);
+			_queryElement.Element("ReportPeriod").AddAfterSelf(itemFilter);
 		}
 
 		/// <summary>
@@ -179,10 +179,10 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
 		{
 			if (fromDate != null || toDate != null)
 			{
-				XElement _dateRange = new XElement("TxnDateRangeFilter",
+				XElement dateRange = new XElement("TxnDateRangeFilter",
 					fromDate != null ? new XElement("FromTxnDate", FormatDate(fromDate)) : null,
 					toDate != null ? new XElement("ToTxnDate", FormatDate(toDate)) : null);
-				_queryElement.AddFirst(_dateRange);
+				_queryElement.AddFirst(dateRange);
 			}
 		}
 
@@ -195,17 +195,17 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
 			{
 				if (fromDate != null || toDate != null)
 				{
-					XElement _modifiedDateRange = new XElement("ReportModifiedDateRangeFilter",
+					XElement modifiedDateRange = new XElement("ReportModifiedDateRangeFilter",
 						fromDate != null ? new XElement("FromReportModifiedDate", FormatDate(fromDate)) : null,
 						toDate != null ? new XElement("ToReportModifiedDate", FormatDate(toDate)) : null);
 
 					if (_queryElement.Element("ReportPeriod") != null)
 					{
-						_queryElement.Element("ReportPeriod").AddAfterSelf(_modifiedDateRange);
+						_queryElement.Element("ReportPeriod").AddAfterSelf(modifiedDateRange);
 					}
 					else
 					{
-						_queryElement.Element("CustomDetailReportType").AddAfterSelf(_modifiedDateRange);
+						_queryElement.Element("CustomDetailReportType").AddAfterSelf(modifiedDateRange);
 					}
 				}
 			}
@@ -214,9 +214,9 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
 		/// <summary>
 		/// Add the query to look for the specific transaction to update
 		/// </summary>
-		internal void AddTxnIDFilter(string TxnID)
+		internal void AddTxnIDFilter(string txnID)
 		{
-			_queryElement.Add(new XElement("TxnID", TxnID));
+			_queryElement.Add(new XElement("TxnID", txnID));
 		}
 
 		/// <summary>

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using SOLRENEX.PELTALIN.Client.Business.DataSets;
-using SOLRENEX.PELTALIN.Resources;
 
 namespace SOLRENEX.PELTALIN.Client.Business.BL
 {

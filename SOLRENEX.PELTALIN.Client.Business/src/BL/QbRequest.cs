@@ -250,7 +250,6 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
             qry.AddColumn("InventorySiteRef");
             qry.AddColumn("InvoiceLineRet");
             qry.AddColumn("DataExtRet");
-            // Only transactions with OwnerID 0 are returned for this query.
             qry.AddOwnerID("0");    //Only those txns for the OwnerID = 0 will be returned in Invoice/Sales Query
 
             AddQueryToRequestDocument(qry);
@@ -554,7 +553,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                     }
                     else if (query.TableName == _dataSet.Inventory.TableName)
                     {
-                        // The shown inventory query is a general detail report, so it goes to
+                        // The inventory query of AddInventoryQueries is a general detail report, so it goes to
                         // PopulateInventoryTableItems. The custom detail branch applies only to
                         // custom detail reports for this table.
                         if (query.QueryType == QBXmlQueryType.CustomDetailReportQueryRq)
