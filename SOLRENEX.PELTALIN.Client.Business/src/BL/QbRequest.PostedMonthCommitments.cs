@@ -43,7 +43,7 @@ namespace SOLRENEX.PELTALIN.Client.Business.BL
                 .GroupJoin(
                     _dataSet.Account,
                     c => c.c.c.c.c.y.SalesOrPurchaseAccountRefListID,
-                    acc1 => acc1.ListID,
+                    acc => acc.ListID,
                     (c, incomeAccountMatches) => new { c, incomeAccountMatches })
                 .SelectMany(
                     c => c.incomeAccountMatches.DefaultIfEmpty(),
